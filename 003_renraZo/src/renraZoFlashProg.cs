@@ -238,6 +238,8 @@ namespace renraZo
                     {
                         //Is not supported command
                         Console.WriteLine("Command {0} Not Support on NCT669x, ExitCode={1}", args[p], ErrCode.NotSupport);
+                        System.Environment.ExitCode = ErrCode.NotSupport;
+                        DrvMyPortIO.Release();
                         return;
                     }
                 }
@@ -259,8 +261,11 @@ namespace renraZo
                 }
                 else if (args[p].ToUpper().StartsWith("/VER-OEM="))
                 {
-                    // The "/VER-OEM=" prefix is 9 characters long.
-                    IspUtil.CheckVersion(1, args[p].Substring(9).ToUpper(), ispConfig);
+                    // The "/VER-OEM=" prefix is 9 characters long. Only the version text before
+                    // an optional ":file" is upper-cased.
+                    string strVer = args[p].Substring(9);
+                    int nColon = strVer.IndexOf(':');
+                    IspUtil.CheckVersion(1, nColon < 0 ? strVer.ToUpper() : strVer.Substring(0, nColon).ToUpper() + strVer.Substring(nColon), ispConfig);
                     Console.WriteLine("ExitCode=" + System.Environment.ExitCode);
                     DrvMyPortIO.Release();
                     log.Info("============================== renraZoFlashProg Exit");

@@ -42,7 +42,7 @@ namespace renraZo.FunIsp
         /// Defaults used when no other value is given: Program over LPC as a normal Isp.
         /// </summary>
         public IspActionEnum ispAction = IspActionEnum.Program;         // Program
-        public IspInterfaceEnum ispInterface = IspInterfaceEnum.Interface_LPC;  // LPC
+        public IspInterfaceEnum ispInterface = IspInterfaceEnum.Lpc;  // LPC
         public IspTypeEnum ispType = IspTypeEnum.Isp;            // Isp
        
        

@@ -1365,6 +1365,8 @@ namespace renraZo.FunIsp
                     {
                         IspItf intf = new IspItfMmio();
                         intf.GetFwInfo(ref FirmwareInfo_Mmio, 2);
+                        // As with the file, a trailing NUL lets the 8-byte field hold 7 characters.
+                        FirmwareInfo_Mmio = FirmwareInfo_Mmio.TrimEnd('\0');
 
                     }
                     else

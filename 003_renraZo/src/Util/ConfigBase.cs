@@ -149,6 +149,232 @@ namespace renraZo.Util
     [DesignerCategory("code")]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [Serializable]
+	/*! \class Type_PageIndexData ConfigBase.cs
+	*  \brief XML DOM Type_PageIndexData: EC page/index/data ports
+	*/
+    public class Type_PageIndexData
+    {
+        private string idField;
+        private byte[] pagePortField;
+        private byte[] indexPortField;
+        private byte[] dataPortField;
+        private bool lockField;
+        private byte[] pageOffsetField;
+
+        public Type_PageIndexData()
+        {
+            this.pagePortField = new byte[2];
+            this.pageOffsetField = new byte[2];
+        }
+
+        [XmlAttribute]
+        public string Id
+        {
+            get
+            {
+                return this.idField;
+            }
+            set
+            {
+                this.idField = value;
+            }
+        }
+
+        [XmlAttribute(DataType = "hexBinary")]
+        public byte[] PagePort
+        {
+            get
+            {
+                return this.pagePortField;
+            }
+            set
+            {
+                this.pagePortField = value;
+            }
+        }
+
+        [XmlAttribute(DataType = "hexBinary")]
+        public byte[] IndexPort
+        {
+            get
+            {
+                return this.indexPortField;
+            }
+            set
+            {
+                this.indexPortField = value;
+            }
+        }
+
+        [XmlAttribute(DataType = "hexBinary")]
+        public byte[] DataPort
+        {
+            get
+            {
+                return this.dataPortField;
+            }
+            set
+            {
+                this.dataPortField = value;
+            }
+        }
+
+        [XmlAttribute]
+        public bool Lock
+        {
+            get
+            {
+                return this.lockField;
+            }
+            set
+            {
+                this.lockField = value;
+            }
+        }
+
+        [XmlAttribute(DataType = "hexBinary")]
+        public byte[] PageOffset
+        {
+            get
+            {
+                return this.pageOffsetField;
+            }
+            set
+            {
+                this.pageOffsetField = value;
+            }
+        }
+    }
+
+    [XmlType(AnonymousType = true)]
+    [XmlRoot(Namespace = "", IsNullable = false)]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [GeneratedCode("xsd", "2.0.50727.3038")]
+    [Serializable]
+	/*! \class FlashInfo ConfigBase.cs
+	*  \brief XML DOM FlashInfo: a known SPI flash part
+	*/
+    public class FlashInfo
+    {
+        private string descriptionField;
+        private byte[] manufacturerIDField;
+        private byte[] deviceIDField;
+        private int sizeField;
+
+        [XmlAttribute]
+        public string Description
+        {
+            get
+            {
+                return this.descriptionField;
+            }
+            set
+            {
+                this.descriptionField = value;
+            }
+        }
+
+        [XmlAttribute(DataType = "hexBinary")]
+        public byte[] ManufacturerID
+        {
+            get
+            {
+                return this.manufacturerIDField;
+            }
+            set
+            {
+                this.manufacturerIDField = value;
+            }
+        }
+
+        [XmlAttribute(DataType = "hexBinary")]
+        public byte[] DeviceID
+        {
+            get
+            {
+                return this.deviceIDField;
+            }
+            set
+            {
+                this.deviceIDField = value;
+            }
+        }
+
+        [XmlAttribute]
+        public int Size
+        {
+            get
+            {
+                return this.sizeField;
+            }
+            set
+            {
+                this.sizeField = value;
+            }
+        }
+    }
+
+    [XmlType(AnonymousType = true)]
+    [XmlRoot(Namespace = "", IsNullable = false)]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [GeneratedCode("xsd", "2.0.50727.3038")]
+    [Serializable]
+	/*! \class ChipType ConfigBase.cs
+	*  \brief XML DOM ChipType: first three hex digits of the chip ID and its interface type
+	*/
+    public class ChipType
+    {
+        private string chipIDField;
+        private string typeField;
+
+        [XmlAttribute]
+        public string ChipID
+        {
+            get
+            {
+                return this.chipIDField;
+            }
+            set
+            {
+                this.chipIDField = value;
+            }
+        }
+
+        [XmlAttribute]
+        public string Type
+        {
+            get
+            {
+                return this.typeField;
+            }
+            set
+            {
+                this.typeField = value;
+            }
+        }
+    }
+
+    [XmlType(AnonymousType = true)]
+    [XmlRoot(Namespace = "", IsNullable = false)]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [GeneratedCode("xsd", "2.0.50727.3038")]
+    [Serializable]
+	/*! \class FilePath ConfigBase.cs
+	*  \brief XML DOM FilePath
+	*/
+    public class FilePath
+    {
+    }
+
+    [XmlType(AnonymousType = true)]
+    [XmlRoot(Namespace = "", IsNullable = false)]
+    [DebuggerStepThrough]
+    [DesignerCategory("code")]
+    [GeneratedCode("xsd", "2.0.50727.3038")]
+    [Serializable]
 	/*! \class CfgIsp ConfigBase.cs
 	*  \brief XML DOM CfgIsp
 	*/
@@ -420,6 +646,7 @@ namespace renraZo.Util
             opConfig.IdxCodeSize = 6;
             opConfig.IdxIspCodeSize = 0;
             opConfig.EraseUnitSize = 0;
+            opConfig.IspEndType = (int)IspEndTypeEnum.ResetMcu;
             status = true;
         }
     }

@@ -6,7 +6,7 @@ using System.Drawing;
 
 namespace renraZo.Util
 {
-    public class MideroConverter
+    public static class MideroConverter
     {
         private static string HexChar = "0123456789ABCDEFabcdef";
         private static string[] HexTable = {"0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "A", "B", "C", "D", "E", "F"};
@@ -36,7 +36,7 @@ namespace renraZo.Util
             return UInt32.Parse(ToHexString(data), System.Globalization.NumberStyles.HexNumber);
         }
 
-        public static int ToInt(byte[] data)
+        public static int ToInt(this byte[] data)
         {
             return int.Parse(ToHexString(data), System.Globalization.NumberStyles.HexNumber);
         }
@@ -48,13 +48,13 @@ namespace renraZo.Util
         }
 
 
-        public static String ToAsciiString(byte[] data)
+        public static String ToAsciiString(this byte[] data)
         {
             if (data == null) return "";
             return System.Text.Encoding.Default.GetString(data);
         }
 
-        public static String ToHexString(byte[] data)
+        public static String ToHexString(this byte[] data)
         {
             if (data == null) return "";
             return BitConverter.ToString(data).Replace("-", "");
@@ -74,7 +74,7 @@ namespace renraZo.Util
             return BitConverter.ToString(data, offset).Replace("-", "");
         }
 
-        public static String ToHexStringWithSpace(byte[] data, int offset, int size)
+        public static String ToHexStringWithSpace(this byte[] data, int offset, int size)
         {
             return BitConverter.ToString(data, offset, size).Replace("-", " ");
         }
@@ -135,7 +135,7 @@ namespace renraZo.Util
 		    return System.Text.Encoding.Default.GetString(SoapHexBinary.Parse(strData.Replace(" ", "")).Value);
 	    }
 
-        public static byte[] HexToByteArray(string strData)
+        public static byte[] HexToByteArray(this string strData)
         {
             return SoapHexBinary.Parse(strData.Replace(" ", "")).Value;
         }
@@ -150,7 +150,7 @@ namespace renraZo.Util
 	    /// Accepts a known colour name or "R,G,B". Any comma means at least three integer parts are
 	    /// required.
 	    /// </summary>
-	    public static Color GetColor(string strData)
+	    public static Color GetColor(this string strData)
 	    {
             string[] temp = strData.Split(',');
 

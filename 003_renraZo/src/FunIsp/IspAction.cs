@@ -1,0 +1,438 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using log4net;
+using renraZo.Util;
+
+namespace renraZo.FunIsp
+{
+    /// <summary>
+    /// One ISP job: ExecuteAction takes the settings into opInfo, IspProcess runs them through the
+    /// transport (LPC, MMIO or the debug port) and reports each step to UiObj. The exit code is the
+    /// ErrCode of the step that failed, or ErrCode.OK.
+    /// </summary>
+    public class IspAction
+    {
+        private static readonly ILog log = LogManager.GetLogger(typeof(IspAction));
+
+        /// <summary>
+        /// Bytes a program or read command moves; it never crosses a 256-byte flash page.
+        /// </summary>
+        const int nDataBlock = 0x80;
+
+        public static IspUI_Itf UiObj = null;
+        public static IspAction instance = new IspAction();
+        public static CfgIspChipSel chipSel;
+        public static int flashSel;
+        public static IspItf transportObj;
+        /// <summary>
+        /// Data to program, index 0 at flash address gOperOffset.
+        /// </summary>
+        public static byte[] sDataWrite;
+        /// <summary>
+        /// Read-back buffer, index = flash address.
+        /// </summary>
+        public static byte[] sDataReadAsFlashSize;
+        public static int snFlashSize;
+        public static string strErrDescription = "";
+
+        public IspOperationInfo opInfo = new IspOperationInfo();
+        public int gOperOffset;
+        public int gOperSize;
+        public int gEraseOffset;
+        public int gEraseSize;
+
+        bool bReady = false;
+
+        #region Prepare
+        /// <summary>
+        /// Mode 0 takes the action from the saved CfgIsp.OpConfig, 1 programs and 2 dumps.
+        /// </summary>
+        public static bool ExecuteAction(string fileName, int mode)
+        {
+            OpConfig opConfig = CfgIsp.Load().OpConfig;
+            if (mode == 1)
+                opConfig.IdxAction = (int)IspActionEnum.Program;
+            else if (mode == 2)
+                opConfig.IdxAction = (int)IspActionEnum.Dump;
+            instance.opInfo.ispInterface = (opConfig.IdxInterface == 0) ? IspInterfaceEnum.Lpc : IspInterfaceEnum.DebugPort;
+            return ExecuteAction(fileName, opConfig);
+        }
+
+        /// <summary>
+        /// Fills opInfo from opConfig and checks the file. On bad input the exit code is set, the
+        /// message shown, and IspProcess does nothing.
+        /// </summary>
+        public static bool ExecuteAction(string fileName, OpConfig opConfig)
+        {
+            IspOperationInfo info = instance.opInfo;
+
+            info.fileName = fileName;
+            info.ispAction = (IspActionEnum)opConfig.IdxAction;
+            info.ispType = (IspTypeEnum)opConfig.IdxType;
+            info.codeOffset = IspUtil.GetCodeOffset(opConfig.IdxCodeOffset);
+            info.codeSize = (CodeSizeEnum)opConfig.IdxCodeSize;
+            info.ispCodeSize = (IspCodeSizeEnum)opConfig.IdxIspCodeSize;
+            info.ispEndType = (IspEndTypeEnum)opConfig.IspEndType;
+            info.bDupUserMode = opConfig.DuplicateUserMode;
+            info.bIspSignatureProc = opConfig.IspSignatureProcess;
+            info.eraseUintSize = (EraseUnit)opConfig.EraseUnitSize;
+            info.bSetStatusRegInit = opConfig.UpdateFlashStatusRegisterInitial;
+            info.bSetStatusRegFinal = opConfig.UpdateFlashStatusRegisterFinal;
+            info.bStatusRegInit = opConfig.FlashStatus;
+            info.bStatusRegFinal = opConfig.FlashStatus;
+
+            // Size 0 means the whole flash ("All").
+            info.offset = 0;
+            info.size = 0;
+            if (opConfig.PartialDatas != null && opConfig.PartialDatas.Default == 1)
+            {
+                info.offset = opConfig.PartialDatas.UserDefineOffset;
+                info.size = opConfig.PartialDatas.UserDefineSize;
+            }
+
+            instance.bReady = false;
+            if (info.ispAction == IspActionEnum.Program && !File.Exists(fileName))
+                return Refuse(ErrCode.ReadFile, string.Format("File not exist: {0}", fileName));
+            if (info.ispAction == IspActionEnum.Dump && string.IsNullOrEmpty(fileName))
+                return Refuse(ErrCode.PrepareDump, "No dump file given.");
+
+            instance.bReady = true;
+            return true;
+        }
+
+        static bool Refuse(int nErr, string strMsg)
+        {
+            Environment.ExitCode = nErr;
+            UiObj.InvokeShowMessage(string.Format("{0}\nExitCode={1}", strMsg, nErr), MessageBoxIcon.Error);
+            return false;
+        }
+        #endregion
+
+        #region Process
+        /// <summary>
+        /// Console entry: chip and ports come from the console settings.
+        /// </summary>
+        public void IspProcess(ConsoleISPConfig ispConfig)
+        {
+            chipSel = ispConfig.ChipSel;
+            flashSel = ispConfig.FlashSel;
+            opInfo.ispInterface = IspInterfaceEnum.Lpc;
+            Process(ispConfig);
+        }
+
+        /// <summary>
+        /// Thread entry: chip, flash and transport were set by the caller, ports come from
+        /// CfgIsp.xml.
+        /// </summary>
+        public void IspProcess()
+        {
+            Process(null);
+        }
+
+        void Process(ConsoleISPConfig ispConfig)
+        {
+            if (!bReady)
+                return;
+            bReady = false;
+
+            UiObj.InvokeLockControl();
+            UiObj.InvokeTimerStart();
+            UiObj.InvokeSetStatusLabel(0, opInfo.ispAction.ToString());
+
+            int nErr;
+            try
+            {
+                nErr = Run(ispConfig);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                nErr = ErrCode.Err;
+            }
+
+            Environment.ExitCode = nErr;
+            UiObj.InvokeTimerEnd();
+            UiObj.InvokeDisableProgress();
+            UiObj.InvokeUnlockControl();
+            if (nErr == ErrCode.OK)
+                UiObj.InvokeShowMessage("OK", MessageBoxIcon.Information);
+            else
+                UiObj.InvokeShowMessage(string.Format("Failed {0}\nExitCode={1}", strErrDescription, nErr), MessageBoxIcon.Error);
+            UiObj.InvokeResetStatus();
+        }
+
+        int Run(ConsoleISPConfig ispConfig)
+        {
+            strErrDescription = "";
+            if (IspUtil.ChipTypeMMIO || chipSel == CfgIspChipSel.NCT6692)
+                transportObj = new IspItfMmio();
+            else if (opInfo.ispInterface == IspInterfaceEnum.Lpc)
+                transportObj = new IspItfLpc();
+
+            if (!(ispConfig == null ? transportObj.Initial() : transportObj.Initial(ispConfig)))
+                return ErrCode.GetBaseAddress;
+            if (!transportObj.EnterIsp())
+                return ErrCode.EnterIsp;
+
+            int nErr = RunAction();
+
+            if (!transportObj.EndIsp(opInfo.ispEndType))
+                log.Error("EndIsp failed.");
+            transportObj.Finialize();
+            return nErr;
+        }
+
+        int RunAction()
+        {
+            if (!transportObj.GetFlashInfo())
+                return ErrCode.GetFlashInfo;
+            if (snFlashSize == 0)
+                return ErrCode.FlashSizeUnknow;
+            sDataReadAsFlashSize = new byte[snFlashSize];
+
+            switch (opInfo.ispAction)
+            {
+                case IspActionEnum.Program:
+                    return Program();
+                case IspActionEnum.Dump:
+                    return Dump();
+                case IspActionEnum.GetFlashInfo:
+                    return ErrCode.OK;
+                case IspActionEnum.ReadFlashStatus:
+                    return transportObj.ReadStatusRegister() ? ErrCode.OK : ErrCode.ReadStatusRegister;
+                case IspActionEnum.WriteFlashStatus:
+                    if (!transportObj.WriteEnable(true))
+                        return ErrCode.WriteEnable;
+                    if (!transportObj.WriteStatusRegister(opInfo.bStatusRegFinal))
+                        return ErrCode.WriteStatusRegister;
+                    transportObj.WriteEnable(false);
+                    return transportObj.ReadStatusRegister() ? ErrCode.OK : ErrCode.ReadStatusRegister;
+                case IspActionEnum.ChipErase:
+                    if (!transportObj.WriteEnable(true))
+                        return ErrCode.WriteEnable;
+                    if (!transportObj.ChipErase())
+                        return ErrCode.ChipErase;
+                    transportObj.WriteEnable(false);
+                    return ErrCode.OK;
+            }
+            return ErrCode.NotSupport;
+        }
+
+        /// <summary>
+        /// The region of the partial data, or the whole flash when no size is given.
+        /// </summary>
+        void GetRegion(out int nOffset, out int nSize)
+        {
+            nOffset = (opInfo.size > 0) ? opInfo.offset : 0;
+            nSize = (opInfo.size > 0) ? opInfo.size : snFlashSize;
+        }
+
+        int Dump()
+        {
+            int nOffset = 0, nSize = snFlashSize;
+            if (opInfo.ispType == IspTypeEnum.PartialData)
+                GetRegion(out nOffset, out nSize);
+            if (nOffset < 0 || nOffset + nSize > snFlashSize)
+                return Fail(ErrCode.CheckInputData_PartialData2, "Region exceeds the flash size.");
+
+            UiObj.InvokeUpdateHistory(string.Format("Dump 0x{0:X} bytes from 0x{1:X}", nSize, nOffset));
+            int nErr = Read(nOffset, nSize);
+            if (nErr != ErrCode.OK)
+                return nErr;
+            try
+            {
+                using (FileStream fs = new FileStream(opInfo.fileName, FileMode.Create, FileAccess.Write))
+                    fs.Write(sDataReadAsFlashSize, nOffset, nSize);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                return Fail(ErrCode.SaveDump1, ex.Message);
+            }
+            UiObj.InvokeUpdateHistory(string.Format("Saved {0}", opInfo.fileName));
+            return ErrCode.OK;
+        }
+
+        /// <summary>
+        /// Works out where the file goes (one address, or two for a duplicated user mode image),
+        /// then erases, programs and verifies each copy.
+        /// </summary>
+        int Program()
+        {
+            byte[] fileData;
+            try
+            {
+                fileData = File.ReadAllBytes(opInfo.fileName);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                return Fail(ErrCode.LoadFile, ex.Message);
+            }
+
+            int nIspSize = IspUtil.GetIspCodeSize(opInfo.ispCodeSize);
+            int nUserSize = IspUtil.GetUserModeCodeSize(opInfo.codeSize, opInfo.ispCodeSize);
+            int nCodeSize = IspUtil.GetCodeSize(opInfo.codeSize);
+            int nSize;
+            int[] addrs;
+            int nErrFit;
+            switch (opInfo.ispType)
+            {
+                case IspTypeEnum.Full:
+                    // The MMIO chip has no ISP/user-mode layout: its image fills the flash.
+                    addrs = new int[] { opInfo.codeOffset };
+                    nSize = IspUtil.ChipTypeMMIO ? snFlashSize : opInfo.bDupUserMode ? nIspSize + nUserSize * 2 : nCodeSize;
+                    nErrFit = ErrCode.PrepareProgram_FullImage;
+                    break;
+                case IspTypeEnum.Isp:
+                    addrs = new int[] { opInfo.codeOffset };
+                    nSize = nIspSize;
+                    nErrFit = ErrCode.PrepareProgram_Isp;
+                    break;
+                case IspTypeEnum.UserMode:
+                    addrs = opInfo.bDupUserMode ? new int[] { opInfo.codeOffset + nIspSize, opInfo.codeOffset + nCodeSize } : new int[] { opInfo.codeOffset + nIspSize };
+                    nSize = nUserSize;
+                    nErrFit = opInfo.bDupUserMode ? ErrCode.PrepareProgram_UserModeDuplicate : ErrCode.PrepareProgram_UserMode;
+                    break;
+                case IspTypeEnum.PartialData:
+                    GetRegion(out int nOffset, out nSize);
+                    addrs = new int[] { nOffset };
+                    nErrFit = ErrCode.PrepareProgram_PartialData;
+                    if (nOffset < 0 || nOffset + nSize > snFlashSize)
+                        return Fail(ErrCode.CheckInputData_PartialData2, "Region exceeds the flash size.");
+                    break;
+                default:
+                    return ErrCode.CalcSize;
+            }
+
+            if (fileData.Length == 0)
+                return Fail(ErrCode.CheckInputData1, "File is empty.");
+            if (fileData.Length > nSize)
+                return Fail(nErrFit, string.Format("File size 0x{0:X} is larger than the region size 0x{1:X}.", fileData.Length, nSize));
+            foreach (int nAddr in addrs)
+            {
+                if (nAddr + nSize > snFlashSize)
+                    return Fail(ErrCode.CheckInputData2, string.Format("Region 0x{0:X}+0x{1:X} exceeds the flash size 0x{2:X}.", nAddr, nSize, snFlashSize));
+            }
+
+            if (!transportObj.WriteEnable(true))
+                return ErrCode.WriteEnable;
+            if (opInfo.bSetStatusRegInit && !transportObj.WriteStatusRegister(opInfo.bStatusRegInit))
+                return ErrCode.WriteStatusRegister;
+
+            for (int n = 0; n < addrs.Length; n++)
+            {
+                int nErr = ProgramCopy(fileData, addrs[n], nSize, n == 0);
+                if (nErr != ErrCode.OK)
+                    return nErr;
+            }
+
+            if (opInfo.bSetStatusRegFinal && !transportObj.WriteStatusRegister(opInfo.bStatusRegFinal))
+                return ErrCode.WriteStatusRegister;
+            transportObj.WriteEnable(false);
+            return ErrCode.OK;
+        }
+
+        /// <summary>
+        /// Programs the file, padded with 0xFF to nSize, at nAddr. Erase units that the region only
+        /// partly covers are read first, and their bytes outside the region written back, so only
+        /// the region changes.
+        /// </summary>
+        int ProgramCopy(byte[] fileData, int nAddr, int nSize, bool bFirst)
+        {
+            int nUnit = (opInfo.eraseUintSize == EraseUnit.Erase_4K) ? 0x1000 : 0x10000;
+            int nStart = nAddr - nAddr % nUnit;
+            int nEnd = Math.Min(snFlashSize, (nAddr + nSize + nUnit - 1) / nUnit * nUnit);
+            int nErr;
+
+            if (nStart != nAddr || nEnd != nAddr + nSize)
+            {
+                if ((nErr = Read(nStart, nEnd - nStart)) != ErrCode.OK)
+                    return nErr;
+            }
+
+            sDataWrite = new byte[nEnd - nStart];
+            Array.Copy(sDataReadAsFlashSize, nStart, sDataWrite, 0, sDataWrite.Length);
+            for (int i = 0; i < nSize; i++)
+                sDataWrite[nAddr - nStart + i] = (i < fileData.Length) ? fileData[i] : (byte)0xFF;
+
+            UiObj.InvokeUpdateHistory(string.Format("Erase 0x{0:X} bytes from 0x{1:X}", nEnd - nStart, nStart));
+            for (int a = nStart; a < nEnd; a += nUnit)
+            {
+                if (!transportObj.Erase(nUnit, a))
+                    return bFirst ? ErrCode.Erase1 : ErrCode.Erase2;
+            }
+
+            UiObj.InvokeUpdateHistory(string.Format("Program 0x{0:X} bytes at 0x{1:X}", nSize, nAddr));
+            if ((nErr = Write(nStart, nEnd - nStart)) != ErrCode.OK)
+                return nErr;
+
+            UiObj.InvokeUpdateHistory("Verify");
+            gOperOffset = nStart;
+            gOperSize = nEnd - nStart;
+            if ((nErr = Read(nStart, nEnd - nStart)) != ErrCode.OK)
+                return nErr;
+            if (!VerifyData())
+                return Fail(bFirst ? ErrCode.VerifyData1 : ErrCode.VerifyData2, "Verify failed.");
+            return ErrCode.OK;
+        }
+
+        /// <summary>
+        /// Programs sDataWrite at nOffset.
+        /// </summary>
+        int Write(int nOffset, int nSize)
+        {
+            for (int i = 0; i < nSize; i += nDataBlock)
+            {
+                int nLen = Math.Min(nDataBlock, nSize - i);
+                if (!transportObj.Program_Tx(i, nOffset + i, nLen))
+                    return ErrCode.WriteData1;
+                if (!transportObj.Program_Rx(nOffset + i, nLen))
+                    return ErrCode.WriteData2;
+                UiObj.InvokeUpdateProgress((i + nLen) * 100 / nSize);
+            }
+            return ErrCode.OK;
+        }
+
+        /// <summary>
+        /// Reads the flash into sDataReadAsFlashSize at the same addresses.
+        /// </summary>
+        int Read(int nOffset, int nSize)
+        {
+            for (int i = 0; i < nSize; i += nDataBlock)
+            {
+                int nLen = Math.Min(nDataBlock, nSize - i);
+                if (!transportObj.Read_Tx(nOffset + i, nLen))
+                    return ErrCode.ReadData1;
+                if (!transportObj.Read_Rx(nOffset + i, nLen))
+                    return ErrCode.ReadData2;
+                UiObj.InvokeUpdateProgress((i + nLen) * 100 / nSize);
+            }
+            return ErrCode.OK;
+        }
+
+        /// <summary>
+        /// sDataWrite[i] against the flash at gOperOffset + i, for i below gOperSize.
+        /// </summary>
+        public bool VerifyData()
+        {
+            for (int i = 0; i < gOperSize; i++)
+            {
+                if (sDataWrite[i] != sDataReadAsFlashSize[gOperOffset + i])
+                {
+                    UiObj.InvokeUpdateHistory(string.Format("Verify failed at 0x{0:X}: 0x{1:X2} != 0x{2:X2}", gOperOffset + i, sDataReadAsFlashSize[gOperOffset + i], sDataWrite[i]));
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        int Fail(int nErr, string strDesc)
+        {
+            strErrDescription = strDesc;
+            return nErr;
+        }
+        #endregion
+    }
+}
