@@ -275,6 +275,17 @@ namespace renraZo.Hardware
         }
         #endregion
 
+        #region I2C bus
+        /// <summary>
+        /// One transfer on the board's I2C bus: the write bytes, then (repeated start) as many
+        /// bytes as read holds. False when no device acknowledges the address.
+        /// </summary>
+        public static bool I2cTransfer(byte bAddr7, byte[] write, byte[] read)
+        {
+            return false;
+        }
+        #endregion
+
         /// <summary>
         /// The debug port reads the EC's code space, which the EC runs from the flash.
         /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using renraZo_Flash;
 using renraZo.Util;
 using System.Reflection;
 using log4net;

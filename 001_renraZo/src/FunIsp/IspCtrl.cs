@@ -8,6 +8,7 @@ using System.IO;
 using renraZo.Util;
 using renraZo.Hardware;
 using System.Threading;
+using renraZo.FunRegConfig;
 
 namespace renraZo.FunIsp
 {
@@ -1191,7 +1192,7 @@ namespace renraZo.FunIsp
             get
             {
                 // These are the defaults before any panel exists. The ISP size getter below
-                // likewise falls back to 3K.
+                // likewise falls back to 4K.
                 if (null == instance)
                     return CodeSizeEnum.Size_64K;
 
@@ -1206,7 +1207,7 @@ namespace renraZo.FunIsp
             get
             {
                 if (null == instance)
-                    return IspCodeSizeEnum.Size_3K;
+                    return IspCodeSizeEnum.IspSize_4K;
 
                 return (IspCodeSizeEnum)instance.cboIspSize.SelectedIndex;
             }

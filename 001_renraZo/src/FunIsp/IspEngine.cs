@@ -3,7 +3,6 @@ using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using log4net;
-using renraZo.Flash;
 using renraZo.Hardware;
 using renraZo.Util;
 
@@ -110,8 +109,8 @@ namespace renraZo.FunIsp
             switch (IspAction.chipSel)
             {
                 // Chip selections not listed here keep the previous chipSelect value.
-                case CfgIspChipSel.NCT6681D: itfDebugPort.chipSelect = DbgPort_ChipSelect.NCT6681; break;
-                case CfgIspChipSel.NCT6683D: itfDebugPort.chipSelect = DbgPort_ChipSelect.NCT6683; break;
+                case CfgIspChipSel.NCT6681: itfDebugPort.chipSelect = DbgPort_ChipSelect.NCT6681; break;
+                case CfgIspChipSel.NCT6683: itfDebugPort.chipSelect = DbgPort_ChipSelect.NCT6683; break;
             }
 
             // The controls are unlocked on both failure and success, so the UI never stays locked

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using renraZo.Util;
 using renraZo.Hardware;
 using System.IO;
+using renraZo.FunRegConfig;
 
 
 namespace renraZo.FunScalarRefresher

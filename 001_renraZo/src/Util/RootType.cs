@@ -282,4 +282,67 @@ namespace renraZo.Util
             }
         }
     }
+
+    [Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]
+    public class D_RD_Series : SeriesContent {
+        private D_RD_SeriesPin pinField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public D_RD_SeriesPin Pin {
+            get {
+                return this.pinField;
+            }
+            set {
+                this.pinField = value;
+            }
+        }
+    }
+
+    [Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]
+    public class LPA_Series : SeriesContent {
+        private LPA_SeriesPin pinField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public LPA_SeriesPin Pin {
+            get {
+                return this.pinField;
+            }
+            set {
+                this.pinField = value;
+            }
+        }
+    }
+
+    [Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]
+    public class LPD_Series : SeriesContent {
+        private LPD_SeriesPin pinField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public LPD_SeriesPin Pin {
+            get {
+                return this.pinField;
+            }
+            set {
+                this.pinField = value;
+            }
+        }
+    }
 }

@@ -77,10 +77,7 @@ namespace renraZo.FunIsp
             info.bDupUserMode = opConfig.DuplicateUserMode;
             info.bIspSignatureProc = opConfig.IspSignatureProcess;
             info.eraseUintSize = (EraseUnit)opConfig.EraseUnitSize;
-            info.bSetStatusRegInit = opConfig.UpdateFlashStatusRegisterInitial;
-            info.bSetStatusRegFinal = opConfig.UpdateFlashStatusRegisterFinal;
-            info.bStatusRegInit = opConfig.FlashStatus;
-            info.bStatusRegFinal = opConfig.FlashStatus;
+            PrepareStatusRegister(opConfig);
 
             // Size 0 means the whole flash ("All").
             info.offset = 0;
@@ -99,6 +96,23 @@ namespace renraZo.FunIsp
 
             instance.bReady = true;
             return true;
+        }
+
+        /// <summary>
+        /// Status register cleared before program and erase, and set to FlashStatus after them
+        /// (and by WriteFlashStatus).
+        /// </summary>
+        public static void PrepareStatusRegister(CfgIsp config)
+        {
+            PrepareStatusRegister(config.OpConfig);
+        }
+
+        static void PrepareStatusRegister(OpConfig opConfig)
+        {
+            instance.opInfo.bSetStatusRegInit = opConfig.UpdateFlashStatusRegisterInitial;
+            instance.opInfo.bStatusRegInit = 0x00;
+            instance.opInfo.bSetStatusRegFinal = opConfig.UpdateFlashStatusRegisterFinal;
+            instance.opInfo.bStatusRegFinal = opConfig.FlashStatus;
         }
 
         static bool Refuse(int nErr, string strMsg)
@@ -358,11 +372,8 @@ namespace renraZo.FunIsp
                 sDataWrite[nAddr - nStart + i] = (i < fileData.Length) ? fileData[i] : (byte)0xFF;
 
             UiObj.InvokeUpdateHistory(string.Format("Erase 0x{0:X} bytes from 0x{1:X}", nEnd - nStart, nStart));
-            for (int a = nStart; a < nEnd; a += nUnit)
-            {
-                if (!transportObj.Erase(nUnit, a))
-                    return bFirst ? ErrCode.Erase1 : ErrCode.Erase2;
-            }
+            if (!EraseRange(nStart, nEnd - nStart, nUnit))
+                return bFirst ? ErrCode.Erase1 : ErrCode.Erase2;
 
             UiObj.InvokeUpdateHistory(string.Format("Program 0x{0:X} bytes at 0x{1:X}", nSize, nAddr));
             if ((nErr = Write(nStart, nEnd - nStart)) != ErrCode.OK)
@@ -376,6 +387,24 @@ namespace renraZo.FunIsp
             if (!VerifyData())
                 return Fail(bFirst ? ErrCode.VerifyData1 : ErrCode.VerifyData2, "Verify failed.");
             return ErrCode.OK;
+        }
+
+        bool EraseRange(int nOffset, int nSize, int nUnit)
+        {
+            for (int a = nOffset; a < nOffset + nSize; a += nUnit)
+            {
+                if (!transportObj.Erase(nUnit, a))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Erases [gEraseOffset, +gEraseSize) in 4K sectors.
+        /// </summary>
+        public bool Erase()
+        {
+            return EraseRange(gEraseOffset, gEraseSize, 0x1000);
         }
 
         /// <summary>
@@ -410,6 +439,14 @@ namespace renraZo.FunIsp
                 UiObj.InvokeUpdateProgress((i + nLen) * 100 / nSize);
             }
             return ErrCode.OK;
+        }
+
+        /// <summary>
+        /// Reads [gOperOffset, +gOperSize) into sDataReadAsFlashSize.
+        /// </summary>
+        public bool ReadData()
+        {
+            return Read(gOperOffset, gOperSize) == ErrCode.OK;
         }
 
         /// <summary>

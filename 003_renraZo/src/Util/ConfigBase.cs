@@ -367,6 +367,20 @@ namespace renraZo.Util
 	*/
     public class FilePath
     {
+        private string pathField;
+
+        [XmlAttribute]
+        public string Path
+        {
+            get
+            {
+                return this.pathField;
+            }
+            set
+            {
+                this.pathField = value;
+            }
+        }
     }
 
     [XmlType(AnonymousType = true)]
