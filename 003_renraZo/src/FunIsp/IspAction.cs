@@ -60,8 +60,8 @@ namespace renraZo.FunIsp
         }
 
         /// <summary>
-        /// Fills opInfo from opConfig and checks the file. On bad input the exit code is set, the
-        /// message shown, and IspProcess does nothing.
+        /// Fills opInfo from opConfig and checks the file. On bad input the exit code is set and
+        /// the message shown.
         /// </summary>
         public static bool ExecuteAction(string fileName, OpConfig opConfig)
         {
@@ -132,6 +132,9 @@ namespace renraZo.FunIsp
             chipSel = ispConfig.ChipSel;
             flashSel = ispConfig.FlashSel;
             opInfo.ispInterface = IspInterfaceEnum.Lpc;
+            // The console goes on after a refused ExecuteAction; its exit code is already set.
+            if (!bReady)
+                return;
             Process(ispConfig);
         }
 
@@ -146,10 +149,6 @@ namespace renraZo.FunIsp
 
         void Process(ConsoleISPConfig ispConfig)
         {
-            if (!bReady)
-                return;
-            bReady = false;
-
             UiObj.InvokeLockControl();
             UiObj.InvokeTimerStart();
             UiObj.InvokeSetStatusLabel(0, opInfo.ispAction.ToString());
