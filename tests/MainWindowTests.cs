@@ -11,6 +11,7 @@ namespace renraZo.Tests
     /// <summary>
     /// Opens the main window in this process (under Xvfb) with the settings files beside it.
     /// </summary>
+    [Collection("GUI")]
     public class MainWindowTests : IDisposable
     {
         readonly string cfgPath = WelveVan.InstallPath + CfgRENRAZO.strConfigFileName;
@@ -24,6 +25,8 @@ namespace renraZo.Tests
         public void Dispose()
         {
             File.WriteAllBytes(cfgPath, cfgSaved);
+            // Later in-process tests run without a main window, as a console caller does.
+            typeof(FMain).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         static T Field<T>(object obj, string name)

@@ -635,6 +635,7 @@ namespace renraZo.FunIsp
             if (false == bConfigOK)
                 return;
 
+            IspAction.chipSel = (CfgIspChipSel)EnumUitl.GetEnumObj(typeof(CfgIspChipSel), tsCboBoxChip.Text);
             SaveSelection();
         }
 
@@ -643,6 +644,7 @@ namespace renraZo.FunIsp
             if (false == bConfigOK)
                 return;
 
+            IspAction.flashSel = tsCboBoxFlash.SelectedIndex;
             SaveSelection();
         }
 

@@ -20,6 +20,12 @@ namespace renraZo.FunIsp
         /// </summary>
         const int nDataBlock = 0x80;
 
+        /// <summary>
+        /// The ISP header at 0xFF0 (HWID, customer ID, build, version) and its padding up to the
+        /// end of the first 4K.
+        /// </summary>
+        const int nIspSignatureSize = 0x10;
+
         public static IspUI_Itf UiObj = null;
         public static IspAction instance = new IspAction();
         public static CfgIspChipSel chipSel;
@@ -178,13 +184,14 @@ namespace renraZo.FunIsp
         int Run(ConsoleISPConfig ispConfig)
         {
             strErrDescription = "";
-            if (IspUtil.ChipTypeMMIO || chipSel == CfgIspChipSel.NCT6692)
-                transportObj = new IspItfMmio();
-            else if (opInfo.ispInterface == IspInterfaceEnum.Lpc)
-                transportObj = new IspItfLpc();
+            // The debug port keeps the adapter the caller set; LPC gets a transport of its own.
+            if (opInfo.ispInterface == IspInterfaceEnum.Lpc)
+                transportObj = (IspUtil.ChipTypeMMIO || chipSel == CfgIspChipSel.NCT6692) ? (IspItf)new IspItfMmio() : new IspItfLpc();
 
             if (!(ispConfig == null ? transportObj.Initial() : transportObj.Initial(ispConfig)))
                 return ErrCode.GetBaseAddress;
+            if (opInfo.ispAction == IspActionEnum.DumpRomCode)
+                return DumpRomCode();
             if (!transportObj.EnterIsp())
                 return ErrCode.EnterIsp;
 
@@ -241,6 +248,30 @@ namespace renraZo.FunIsp
             nSize = (opInfo.size > 0) ? opInfo.size : snFlashSize;
         }
 
+        /// <summary>
+        /// Reads the code size from the EC's code space through the debug ports (space and start
+        /// address of CfgIsp's Type_SIO6681Memory) into the file.
+        /// </summary>
+        int DumpRomCode()
+        {
+            Type_SIO6681Memory mem = CfgIsp.Load().Type_SIO6681Memory;
+            byte[] data = new byte[IspUtil.GetCodeSize(opInfo.codeSize)];
+            UiObj.InvokeUpdateHistory(string.Format("Dump ROM code 0x{0:X} bytes", data.Length));
+            if (!IspUtil.DbgCodeRead(mem.Space[0], (uint)mem.Address.ToInt(), data.Length, ref data))
+                return Fail(ErrCode.ReadData_RomCode, "Read ROM code failed.");
+            try
+            {
+                File.WriteAllBytes(opInfo.fileName, data);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                return Fail(ErrCode.SaveDump1, ex.Message);
+            }
+            UiObj.InvokeUpdateHistory(string.Format("Saved {0}", opInfo.fileName));
+            return ErrCode.OK;
+        }
+
         int Dump()
         {
             int nOffset = 0, nSize = snFlashSize;
@@ -269,7 +300,8 @@ namespace renraZo.FunIsp
 
         /// <summary>
         /// Works out where the file goes (one address, or two for a duplicated user mode image),
-        /// then erases, programs and verifies each copy.
+        /// then erases, programs and verifies each copy. A user mode image is laid out from
+        /// address 0, as ImageMerge reads it: its part after the ISP area is programmed.
         /// </summary>
         int Program()
         {
@@ -290,6 +322,7 @@ namespace renraZo.FunIsp
             int nSize;
             int[] addrs;
             int nErrFit;
+            int nFileOffset = 0;
             switch (opInfo.ispType)
             {
                 case IspTypeEnum.Full:
@@ -306,6 +339,7 @@ namespace renraZo.FunIsp
                 case IspTypeEnum.UserMode:
                     addrs = opInfo.bDupUserMode ? new int[] { opInfo.codeOffset + nIspSize, opInfo.codeOffset + nCodeSize } : new int[] { opInfo.codeOffset + nIspSize };
                     nSize = nUserSize;
+                    nFileOffset = nIspSize;
                     nErrFit = opInfo.bDupUserMode ? ErrCode.PrepareProgram_UserModeDuplicate : ErrCode.PrepareProgram_UserMode;
                     break;
                 case IspTypeEnum.PartialData:
@@ -319,10 +353,10 @@ namespace renraZo.FunIsp
                     return ErrCode.CalcSize;
             }
 
-            if (fileData.Length == 0)
+            if (fileData.Length <= nFileOffset)
                 return Fail(ErrCode.CheckInputData1, "File is empty.");
-            if (fileData.Length > nSize)
-                return Fail(nErrFit, string.Format("File size 0x{0:X} is larger than the region size 0x{1:X}.", fileData.Length, nSize));
+            if (fileData.Length - nFileOffset > nSize)
+                return Fail(nErrFit, string.Format("File size 0x{0:X} is larger than the region size 0x{1:X}.", fileData.Length - nFileOffset, nSize));
             foreach (int nAddr in addrs)
             {
                 if (nAddr + nSize > snFlashSize)
@@ -336,7 +370,7 @@ namespace renraZo.FunIsp
 
             for (int n = 0; n < addrs.Length; n++)
             {
-                int nErr = ProgramCopy(fileData, addrs[n], nSize, n == 0);
+                int nErr = ProgramCopy(fileData, nFileOffset, addrs[n], nSize, n == 0);
                 if (nErr != ErrCode.OK)
                     return nErr;
             }
@@ -348,11 +382,12 @@ namespace renraZo.FunIsp
         }
 
         /// <summary>
-        /// Programs the file, padded with 0xFF to nSize, at nAddr. Erase units that the region only
-        /// partly covers are read first, and their bytes outside the region written back, so only
-        /// the region changes.
+        /// Programs the file from nFileOffset on, padded with 0xFF to nSize, at nAddr. Erase units
+        /// that the region only partly covers are read first, and their bytes outside the region
+        /// written back, so only the region changes. With the ISP signature process, the ISP
+        /// header (signature) is held back and written only once the rest has verified.
         /// </summary>
-        int ProgramCopy(byte[] fileData, int nAddr, int nSize, bool bFirst)
+        int ProgramCopy(byte[] fileData, int nFileOffset, int nAddr, int nSize, bool bFirst)
         {
             int nUnit = (opInfo.eraseUintSize == EraseUnit.Erase_4K) ? 0x1000 : 0x10000;
             int nStart = nAddr - nAddr % nUnit;
@@ -368,7 +403,17 @@ namespace renraZo.FunIsp
             sDataWrite = new byte[nEnd - nStart];
             Array.Copy(sDataReadAsFlashSize, nStart, sDataWrite, 0, sDataWrite.Length);
             for (int i = 0; i < nSize; i++)
-                sDataWrite[nAddr - nStart + i] = (i < fileData.Length) ? fileData[i] : (byte)0xFF;
+                sDataWrite[nAddr - nStart + i] = (nFileOffset + i < fileData.Length) ? fileData[nFileOffset + i] : (byte)0xFF;
+
+            byte[] signature = null;
+            int nSigIdx = opInfo.codeOffset + IspUtil.File_Isp_HWID0 - nStart;
+            if (opInfo.bIspSignatureProc && nFileOffset == 0 && nSigIdx >= nAddr - nStart && nSigIdx < nAddr - nStart + nSize)
+            {
+                signature = new byte[nIspSignatureSize];
+                Array.Copy(sDataWrite, nSigIdx, signature, 0, nIspSignatureSize);
+                for (int i = 0; i < nIspSignatureSize; i++)
+                    sDataWrite[nSigIdx + i] = 0xFF;
+            }
 
             UiObj.InvokeUpdateHistory(string.Format("Erase 0x{0:X} bytes from 0x{1:X}", nEnd - nStart, nStart));
             if (!EraseRange(nStart, nEnd - nStart, nUnit))
@@ -385,6 +430,15 @@ namespace renraZo.FunIsp
                 return nErr;
             if (!VerifyData())
                 return Fail(bFirst ? ErrCode.VerifyData1 : ErrCode.VerifyData2, "Verify failed.");
+            if (signature == null)
+                return ErrCode.OK;
+
+            UiObj.InvokeUpdateHistory("Write ISP signature");
+            Array.Copy(signature, 0, sDataWrite, nSigIdx, nIspSignatureSize);
+            if (!transportObj.Program_Tx(nSigIdx, nStart + nSigIdx, nIspSignatureSize) || !transportObj.Program_Rx(nStart + nSigIdx, nIspSignatureSize))
+                return ErrCode.Process_IspSignature1;
+            if (Read(nStart + nSigIdx, nIspSignatureSize) != ErrCode.OK || !VerifyData())
+                return Fail(ErrCode.Process_IspSignature2, "Verify ISP signature failed.");
             return ErrCode.OK;
         }
 
