@@ -151,6 +151,48 @@ namespace renraZo.Tests
         }
 
         [Fact]
+        public void DumpRomCodeReadsTheCodeSpace()
+        {
+            Get<RadioButton>("rdoBtnLpc").Checked = true;
+            string full = Image("rom.bin", 0x40000, 4);
+            Program(full);
+            Get<ComboBox>("cboCodeSize").SelectedIndex = 0;
+            Get<RadioButton>("rdoBtnDumpRomCode").Checked = true;
+            Location(Path.Combine(dir, "rom-d.bin"));
+            Click("btnExec");
+            Assert.Equal(File.ReadAllBytes(full).Take(0x10000), File.ReadAllBytes(Path.Combine(dir, "rom-d.bin")));
+        }
+
+        [Fact]
+        public void ImageMergePadsAndDuplicatesTheUserMode()
+        {
+            Get<ComboBox>("cboCodeSize").SelectedIndex = 0;     // 64K
+            Get<ComboBox>("cboIspSize").SelectedIndex = 0;      // 4K
+            byte[] isp = File.ReadAllBytes(Image("isp.bin", 0x800, 5));
+            byte[] user = File.ReadAllBytes(Image("um.bin", 0x3000, 6));
+            using (var merge = new renraZo.FunIsp.ImageMerge())
+            {
+                Field<TextBox>(merge, "txtIsp").Text = Path.Combine(dir, "isp.bin");
+                Field<TextBox>(merge, "txtUserMode").Text = Path.Combine(dir, "um.bin");
+                Field<TextBox>(merge, "txtOutput").Text = Path.Combine(dir, "merged.bin");
+                Field<CheckBox>(merge, "chkBox_DupUserMode").Checked = true;
+                merge.Show();
+                Field<Button>(merge, "btnMerge").PerformClick();
+            }
+            byte[] merged = File.ReadAllBytes(Path.Combine(dir, "merged.bin"));
+            Assert.Equal(0x10000 + 0xF000, merged.Length);
+            Assert.Equal(isp, merged.Take(0x800));
+            Assert.True(merged.Skip(0x800).Take(0x800).All(b => b == 0xFF));
+            Assert.Equal(user.Skip(0x1000), merged.Skip(0x1000).Take(0x2000));
+            Assert.Equal(user.Skip(0x1000), merged.Skip(0x10000).Take(0x2000));
+        }
+
+        static T Field<T>(object obj, string name)
+        {
+            return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+        }
+
+        [Fact]
         public void MissingFileIsRefused()
         {
             Get<RadioButton>("rdoBtnProgram").Checked = true;
