@@ -151,6 +151,26 @@ namespace renraZo.Tests
         }
 
         [Fact]
+        public void Test1LoopChecksCodeAndSectorErase()
+        {
+            Get<RadioButton>("rdoBtnDebugPort").Checked = true;
+            Get<ToolStripComboBox>("tsCboBoxFlash").SelectedIndex = 0;
+            string code = Image("t1.bin", 0x40000, 7);
+            Program(code);
+
+            typeof(IspCtrl).GetMethod("labTestEn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty });
+            Get<RadioButton>("rdoBtn_T1").Checked = true;
+            Get<NumericUpDown>("numUD").Value = 1;
+            Get<Button>("btnTest1").PerformClick();
+            Assert.True(Get<Thread>("thTest").Join(60000));
+            Assert.Equal("", Get<RichTextBox>("richTxtBox_Test").Text);
+
+            byte[] flash = Dump("t1-d.bin");
+            Assert.Equal(File.ReadAllBytes(code).Take(0x38000), flash.Take(0x38000));
+            Assert.True(flash.Skip(0x38000).All(b => b == 0xFF));
+        }
+
+        [Fact]
         public void DumpRomCodeReadsTheCodeSpace()
         {
             Get<RadioButton>("rdoBtnLpc").Checked = true;
