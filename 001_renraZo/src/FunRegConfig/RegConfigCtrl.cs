@@ -54,14 +54,13 @@ namespace renraZo.FunRegConfig
             {
                 tsCboBoxPage.Items.Clear();
 
-                for (int nPage = 0; nPage < RegConfigUtil.proConfig.PageCount; nPage++)
+                for (int nPage = 0; nPage <= RegConfigUtil.proConfig.PageCount; nPage++)
                 {
                     tsCboBoxPage.Items.Add(string.Format("Page {0}", nPage));
                 }
 
-                // Selecting index 0 raises SelectedIndexChanged, so the first page loads through
-                // SelectPage. The check is needed because a profile with zero pages leaves the
-                // list empty, and index 0 would then be out of range.
+                // Page 0 is the VRTC window, pages 1..PageCount the VSB pages. Selecting index 0
+                // raises SelectedIndexChanged, so the first page loads through SelectPage.
                 if (tsCboBoxPage.Items.Count != 0)
                     tsCboBoxPage.SelectedIndex = 0;
             }
