@@ -95,6 +95,7 @@ namespace renraZo.Hardware
 
         #region EC register pages and the LPC ISP mailbox
         static readonly byte[][] ec = new byte[0x100][];
+        const byte BridgePage = 0x09;
         static bool bIspActive = false;
         static int nMagicCount = 0;
 
@@ -140,6 +141,12 @@ namespace renraZo.Hardware
                 bIspActive = false;
                 nMagicCount = 0;
                 ec[3][0xEC] = ec[3][0xF4] = 0x00;
+            }
+            else if (page == BridgePage && addr == 0x10)
+            {
+                ec[page][addr] = value;
+                if ((value & 0x80) != 0)
+                    BridgeTransfer(value);
             }
             else if (page == 3 && (addr == 0xEC || addr == 0xF4))
             {
@@ -282,7 +289,39 @@ namespace renraZo.Hardware
         /// </summary>
         public static bool I2cTransfer(byte bAddr7, byte[] write, byte[] read)
         {
+            if (bAddr7 == SimScalar.Address7)
+                return SimScalar.Transfer(write, read);
             return false;
+        }
+
+        /// <summary>
+        /// The EC's SMBus master bridge on page 0x09: a write to CFG (0x10) with bit 7 runs one
+        /// transfer from TRAN_BUF (0x14: address, command, data or the read address) and sets
+        /// LST_ERR (0x11) to 1 (OK) or 4 (no acknowledge); read data lands at 0x17. CFG bit 4 sends
+        /// two commands, bit 5 reads four bytes per count.
+        /// </summary>
+        static void BridgeTransfer(byte cfg)
+        {
+            byte[] r = ec[BridgePage];
+            bool bAck;
+            if ((cfg & 0x01) != 0)
+            {
+                int nLen = 2 + r[0x12];
+                bAck = true;
+                for (int n = 0; n < ((cfg & 0x10) != 0 ? 2 : 1); n++)
+                {
+                    byte[] write = new byte[nLen - 1];
+                    Array.Copy(r, 0x14 + n * nLen + 1, write, 0, write.Length);
+                    bAck &= I2cTransfer((byte)(r[0x14 + n * nLen] >> 1), write, null);
+                }
+            }
+            else
+            {
+                byte[] read = new byte[r[0x13] * ((cfg & 0x20) != 0 ? 4 : 1)];
+                bAck = I2cTransfer((byte)(r[0x14] >> 1), new byte[] { r[0x15] }, read);
+                Array.Copy(read, 0, r, 0x17, read.Length);
+            }
+            r[0x11] = (byte)(bAck ? 0x01 : 0x04);
         }
         #endregion
 

@@ -129,6 +129,14 @@ namespace renraZo
                 DpRefresherCtrl.args = args;
                 return;
             }
+
+            // "/SR file" runs the Scalar Refresher's update dialog on the file.
+            if (args[0].ToUpper().StartsWith("/SR"))
+            {
+                strFunctionSel = "renraZo.FunScalarRefresher.ScalarRsCtrl";
+                ScalarRsCtrl.args = args;
+                return;
+            }
         }
 
         void ProcessArgsFromConfig(CfgRENRAZO config)

@@ -55,7 +55,7 @@ namespace renraZo.FunScalarRefresher
             if (args.Length >= 2)
             {
                 bSelectFile = false;
-                strFileName = args[1].ToLower();
+                strFileName = args[1];
                 if (strFileName.Length == 0)
                 {
                     FMain.InvokeShowMessage("The Arguments are Invalid.", MessageBoxIcon.Error);
