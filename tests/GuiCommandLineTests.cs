@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace renraZo.Tests
@@ -26,7 +27,7 @@ namespace renraZo.Tests
             Directory.Delete(dir, true);
         }
 
-        void Run(string configArgs, params string[] args)
+        Process Start(string configArgs, params string[] args)
         {
             string cfg = Path.Combine(dir, "CfgRENRAZO.xml");
             File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("Args=\"\"", "Args=\"" + configArgs + "\""));
@@ -35,10 +36,50 @@ namespace renraZo.Tests
                 UseShellExecute = false,
             };
             psi.EnvironmentVariables["RENRAZO_SIM_DIR"] = Path.Combine(dir, "sim");
-            using (var p = Process.Start(psi))
-            {
+            return Process.Start(psi);
+        }
+
+        void Run(string configArgs, params string[] args)
+        {
+            using (var p = Start(configArgs, args))
                 Assert.True(p.WaitForExit(60000));
+        }
+
+        /// <summary>
+        /// Presses a key in the window whose title holds the text, once it shows.
+        /// </summary>
+        static void PressKey(string title, string key)
+        {
+            for (int i = 0; i < 60; i++)
+            {
+                var search = Process.Start(new ProcessStartInfo("xdotool", "search --name \"" + title + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                string window = search.StandardOutput.ReadToEnd().Trim();
+                search.WaitForExit();
+                if (window.Length > 0)
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    Process.Start("xdotool", "key " + key).WaitForExit();
+                    return;
+                }
+                System.Threading.Thread.Sleep(500);
             }
+        }
+
+        [Fact]
+        public void ScalarUpdateFromCommandLine()
+        {
+            byte[] image = new byte[0x10000];
+            new Random(9).NextBytes(image);
+            string file = Path.Combine(dir, "Scalar.bin");
+            File.WriteAllBytes(file, image);
+            using (var p = Start("", "/SR", file))
+            {
+                PressKey("Scalar Refresher", "space");
+                Assert.True(p.WaitForExit(60000));
+                Assert.Equal(0, p.ExitCode);
+            }
+            byte[] flash = File.ReadAllBytes(Path.Combine(dir, "sim", "scalar_flash.bin"));
+            Assert.Equal(image, flash.Take(0x10000));
         }
 
         [Fact]
