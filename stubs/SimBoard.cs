@@ -1,6 +1,7 @@
 // Stand-in for the board behind the port-I/O driver (hardware, not to be had here): the Super-I/O
 // configuration registers at 0x2E/0x2F, the EC register pages behind the page/index/data ports,
-// the EC's ISP firmware (LPC mailbox and MMIO message channel) and the SPI flash it programs.
+// the EC's ISP firmware (LPC mailbox and MMIO message channel), the SPI flash it programs, and
+// the EC's SMBus bridge to the I2C bus with the monitor scalar and the DP701.
 // Settings (environment variables):
 //   RENRAZO_SIM_CHIP    NCT6683 (default), NCT6681, NCT6687 or NCT6692 (the MMIO chip)
 //   RENRAZO_SIM_FROZEN  1 sets the EC's frozen flag (page 8, 0x30 bit 0)
@@ -141,6 +142,12 @@ namespace renraZo.Hardware
                 bIspActive = false;
                 nMagicCount = 0;
                 ec[3][0xEC] = ec[3][0xF4] = 0x00;
+            }
+            else if (page == 0 && addr == 0x2C && (value & 0x01) != 0)
+            {
+                // Scaler firmware version request: the EC fetches it and clears the request bit.
+                Array.Copy(SimDp701.Version, 0, ec[8], 0x40, 4);
+                ec[0][0x2C] = (byte)(value & 0xFE);
             }
             else if (page == BridgePage && addr == 0x10)
             {
@@ -291,7 +298,7 @@ namespace renraZo.Hardware
         {
             if (bAddr7 == SimScalar.Address7)
                 return SimScalar.Transfer(write, read);
-            return false;
+            return SimDp701.Transfer(bAddr7, write, read);
         }
 
         /// <summary>

@@ -65,6 +65,36 @@ namespace renraZo.Tests
             }
         }
 
+        int Exit(params string[] args)
+        {
+            using (var p = Start("", args))
+            {
+                Assert.True(p.WaitForExit(120000));
+                return p.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void DpSwitches()
+        {
+            byte[] edid = new byte[256];
+            new Random(13).NextBytes(edid);
+            File.WriteAllBytes(Path.Combine(dir, "edid.bin"), edid);
+            Assert.Equal(0, Exit("/DP-HDMI-P", "edid.bin"));
+            Assert.Equal(0, Exit("/DP-HDMI-D", "hdmi.bin"));
+            Assert.Equal(edid, File.ReadAllBytes(Path.Combine(dir, "hdmi.bin")));
+
+            Assert.Equal(0, Exit("/DP-V", "-V:HDMI"));
+            string[] ver = File.ReadAllLines(Path.Combine(dir, "ver.txt"));
+            Assert.StartsWith("renraZo ", ver[0]);
+            Assert.Equal("Scaler FF-FF-FF-FF", ver[1]);
+            Assert.Equal(string.Format("HDMI {0:X2}-{1:X2}", edid[16], edid[17]), ver[3]);
+
+            File.WriteAllBytes(Path.Combine(dir, "short.bin"), new byte[100]);
+            Assert.Equal(1, Exit("/DP-DP-P", "short.bin"));
+            Assert.Equal(1, Exit("/DP-X"));
+        }
+
         [Fact]
         public void ScalarUpdateFromCommandLine()
         {

@@ -192,6 +192,10 @@ namespace renraZo.FunDpRefresher
                 DpRsEngine.opInfo.pathSel = DpCfgSmbPath.P7273;
                 Page_SR = (byte)DpRsEngine.opInfo.pageSelect;
             }
+            else
+            {
+                Page_SR = 0x09;
+            }
             if (!renraZo.FunIsp.IspUtil.RegisterWrite("Set Path/Clock Failed.", ref DpRsEngine.strErr, Page_SR, 0x97, bData)) return false;
             log.Info("Initial Ok");
             return true;
@@ -755,7 +759,7 @@ namespace renraZo.FunDpRefresher
                 u32Addr3 = 0;
                 u32Addr1 = DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiAddr / 256 / 256;
                 u32Addr2 = (DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiAddr & 0xFF00) >> 8;
-                fStream.Seek(DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiAddr, System.IO.SeekOrigin.Begin);
+                fStream.Seek(DpRsEngine.opInfo.imageType == DpCfgImageType.USER_DEFINE ? 0 : DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiAddr, System.IO.SeekOrigin.Begin);
 
                 while (true)
                 {
@@ -818,7 +822,7 @@ namespace renraZo.FunDpRefresher
                 u32Addr2 = (DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiAddr & 0xFF00) >> 8;
                 if (DpRsEngine.opInfo.action == DpCfgActionType.Program)
                 {
-                    fStream.Seek(DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiAddr, System.IO.SeekOrigin.Begin);
+                    fStream.Seek(DpRsEngine.opInfo.imageType == DpCfgImageType.USER_DEFINE ? 0 : DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiAddr, System.IO.SeekOrigin.Begin);
                 }
                 else
                 {
