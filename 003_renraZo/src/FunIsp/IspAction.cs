@@ -259,17 +259,7 @@ namespace renraZo.FunIsp
             UiObj.InvokeUpdateHistory(string.Format("Dump ROM code 0x{0:X} bytes", data.Length));
             if (!IspUtil.DbgCodeRead(mem.Space[0], (uint)mem.Address.ToInt(), data.Length, ref data))
                 return Fail(ErrCode.ReadData_RomCode, "Read ROM code failed.");
-            try
-            {
-                File.WriteAllBytes(opInfo.fileName, data);
-            }
-            catch (Exception ex)
-            {
-                log.Error(ex);
-                return Fail(ErrCode.SaveDump1, ex.Message);
-            }
-            UiObj.InvokeUpdateHistory(string.Format("Saved {0}", opInfo.fileName));
-            return ErrCode.OK;
+            return SaveDump(data, 0, data.Length);
         }
 
         int Dump()
@@ -284,10 +274,15 @@ namespace renraZo.FunIsp
             int nErr = Read(nOffset, nSize);
             if (nErr != ErrCode.OK)
                 return nErr;
+            return SaveDump(sDataReadAsFlashSize, nOffset, nSize);
+        }
+
+        int SaveDump(byte[] data, int nOffset, int nSize)
+        {
             try
             {
                 using (FileStream fs = new FileStream(opInfo.fileName, FileMode.Create, FileAccess.Write))
-                    fs.Write(sDataReadAsFlashSize, nOffset, nSize);
+                    fs.Write(data, nOffset, nSize);
             }
             catch (Exception ex)
             {
