@@ -75,6 +75,39 @@ namespace renraZo.Tests
         }
 
         [Fact]
+        public void VersionDialogsWriteTheVersionFile()
+        {
+            // The dialog writes ver.txt as it opens; it is closed by ending the process.
+            foreach (string args in new[] { "renrazo -ver", "Kestrel troy" })
+            {
+                string ver = Path.Combine(dir, "ver.txt");
+                File.Delete(ver);
+                using (var p = Start(args))
+                {
+                    for (int i = 0; i < 60 && !File.Exists(ver); i++)
+                        System.Threading.Thread.Sleep(500);
+                    System.Threading.Thread.Sleep(500);
+                    p.Kill();
+                }
+                Assert.Equal(2, File.ReadAllLines(ver).Length);
+                File.WriteAllText(Path.Combine(dir, "CfgRENRAZO.xml"), File.ReadAllText(Path.Combine(dir, "CfgRENRAZO.xml")).Replace("Args=\"" + args + "\"", "Args=\"\""));
+            }
+        }
+
+        [Fact]
+        public void SilentVersionAndEdidDump()
+        {
+            byte[] edid = new byte[256];
+            new Random(14).NextBytes(edid);
+            File.WriteAllBytes(Path.Combine(dir, "edid.bin"), edid);
+            Assert.Equal(0, Exit("/DP-DP-P", "edid.bin"));
+            Run("Kestrel0 troy");
+            Assert.Equal(2, File.ReadAllLines(Path.Combine(dir, "ver.txt")).Length);
+            Assert.Equal(edid, File.ReadAllBytes(Path.Combine(dir, "edid_dp.bin")));
+            Assert.Equal(256, File.ReadAllBytes(Path.Combine(dir, "edid_hdmi.bin")).Length);
+        }
+
+        [Fact]
         public void DpSwitches()
         {
             byte[] edid = new byte[256];
