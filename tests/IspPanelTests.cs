@@ -138,6 +138,26 @@ namespace renraZo.Tests
         }
 
         [Fact]
+        public void StatusRegisterClearedBeforeAndSetAfterProgram()
+        {
+            Get<RadioButton>("rdoBtnLpc").Checked = true;
+            Get<CheckBox>("chkBox_StatusRegInitial").Checked = true;
+            Get<CheckBox>("chkBox_StatusRegFinal").Checked = true;
+            Get<ComboBox>("cboBox_Sts7").SelectedIndex = 1;
+            Get<RadioButton>("rdoBtnPartialData").Checked = true;
+            Get<ComboBox>("cboPartialData").SelectedIndex = 1;
+            Get<NumEdit>("numEditDataOffset").Text = "8192";
+            Get<NumEdit>("numEditDataSize").Text = "4096";
+            Program(Image("part.bin", 0x1000, 9));
+            Click("btnReadStatus");
+            Assert.Equal("0x80", Get<Label>("labStatusReg").Text);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(dir, "part.bin")), Dump("part-d.bin").Skip(0x2000).Take(0x1000));
+
+            Get<ComboBox>("cboBox_Sts7").SelectedIndex = 0;
+            Click("btnWriteStatus");
+        }
+
+        [Fact]
         public void DebugPortProgramDumpAndChipErase()
         {
             Get<RadioButton>("rdoBtnDebugPort").Checked = true;

@@ -67,6 +67,12 @@ namespace renraZo.Tests
             Field<ToolStripMenuItem>(form, "tsmiCancelAllTask").PerformClick();
             Assert.True(Panel(form).Enabled);
 
+            Field<RichTextBox>(form, "richTextLogView").AppendText("line\n");
+            Field<ToolStripButton>(form, "toolStripBtn_Log_Clear").PerformClick();
+            Assert.Equal("", Field<RichTextBox>(form, "richTextLogView").Text);
+            Field<ToolStripMenuItem>(form, "tsmiLogView").PerformClick();
+            Assert.False(CfgRENRAZO.Load().BasicConfig.LogView.Expand);
+
             form.Size = new Size(720, 520);
             form.Close();
             Application.DoEvents();
