@@ -95,7 +95,7 @@ namespace renraZo.Tests
             Assert.Equal(0, Run(out output, "/P:" + image));
             Assert.Contains("OK", output);
 
-            Run(out output, "/V");
+            Assert.Equal(0, Run(out output, "/V"));
             Assert.Contains("Build: 2024/03/15.01", output);
             Assert.Contains("FWCT10A", output);
 
@@ -210,7 +210,7 @@ namespace renraZo.Tests
             Assert.Equal(0, Run(out output, "/P:" + image));
             Assert.Contains("Updating...", output);
 
-            Run(out output, "/V");
+            Assert.Equal(0, Run(out output, "/V"));
             Assert.Contains("OEM Version: M0CT10A", output);
             Assert.Contains("Release Date: 2024/3/15", output);
             Assert.Equal(0, Run("/VER-OEM=M0CT10A"));

@@ -424,6 +424,10 @@ namespace renraZo
                 {
                     IspAction.chipSel = ispConfig.ChipSel;
                     string info = IspUtil.GetFirmwareInfo_FromLpc(ispConfig); Console.WriteLine(info);
+                    // The version was read. The reader leaves the exit code alone, because the
+                    // read after a program must keep that program's result.
+                    if (info.Length != 0)
+                        Environment.ExitCode = 0;
                 }
 
 				if (String.Compare(args[p].ToUpper(), "/FCHK", true) == 0)
