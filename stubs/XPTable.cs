@@ -51,10 +51,27 @@ namespace XPTable.Models
         }
     }
 
+    /// <summary>
+    /// The rows of a table model; a change to them redraws the table that shows them.
+    /// </summary>
+    public class RowCollection : System.Collections.ObjectModel.Collection<Row>
+    {
+        public event EventHandler Changed;
+
+        protected override void InsertItem(int index, Row item) { base.InsertItem(index, item); OnChanged(); }
+        protected override void ClearItems() { base.ClearItems(); OnChanged(); }
+
+        void OnChanged()
+        {
+            if (Changed != null)
+                Changed(this, EventArgs.Empty);
+        }
+    }
+
     public class TableModel
     {
         public int RowHeight = 20;
-        public readonly List<Row> Rows = new List<Row>();
+        public readonly RowCollection Rows = new RowCollection();
     }
 
     public class DataSourceColumnBinder
@@ -89,7 +106,20 @@ namespace XPTable.Models
         public TableModel TableModel
         {
             get { return tableModel; }
-            set { tableModel = value; Invalidate(); }
+            set
+            {
+                if (tableModel != null)
+                    tableModel.Rows.Changed -= Rows_Changed;
+                tableModel = value;
+                if (tableModel != null)
+                    tableModel.Rows.Changed += Rows_Changed;
+                Invalidate();
+            }
+        }
+
+        void Rows_Changed(object sender, EventArgs e)
+        {
+            Invalidate();
         }
 
         public void BeginInit() { }

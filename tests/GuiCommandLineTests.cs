@@ -135,12 +135,16 @@ namespace renraZo.Tests
             new Random(9).NextBytes(image);
             string file = Path.Combine(dir, "Scalar.bin");
             File.WriteAllBytes(file, image);
+            // The dialog programs even when the panel last saved a Dump.
+            string cfg = Path.Combine(dir, "CfgScalarRefresher.xml");
+            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("ActionType=\"Program\"", "ActionType=\"Dump\""));
             using (var p = Start("", "/SR", file))
             {
                 PressKey("Scalar Refresher", "space");
                 Assert.True(p.WaitForExit(60000));
                 Assert.Equal(0, p.ExitCode);
             }
+            Assert.Equal(image, File.ReadAllBytes(file));
             byte[] flash = File.ReadAllBytes(Path.Combine(dir, "sim", "scalar_flash.bin"));
             Assert.Equal(image, flash.Take(0x10000));
         }

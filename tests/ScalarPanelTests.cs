@@ -82,6 +82,8 @@ namespace renraZo.Tests
             Click("btnExec");
             Assert.Equal("", ScalarRsUtil.strErr);
             Assert.StartsWith("Winbond 8M-bit   Size: 1M bytes", Get<Label>("labFlashInfo").Text);
+            XPTable.Models.Table table = (XPTable.Models.Table)typeof(ProgramFileUC).GetField("tableFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Get<ProgramFileUC>("programFileUC1"));
+            string bank0Crc = table.TableModel.Rows[0].Cells[2].Text;
 
             Get<RadioButton>("rdoBtnSMBusExerciser").Checked = true;
             Get<RadioButton>("rdoBtnDump").Checked = true;
@@ -97,6 +99,8 @@ namespace renraZo.Tests
             ScalarRsUtil.fileVer.strDate = "";
             Click("btnGetVersion");
             Assert.Equal("20240315", ScalarRsUtil.fileVer.strDate);
+            // The bank read back shows the CRC of the bank that was programmed.
+            Assert.Equal(bank0Crc, table.TableModel.Rows[0].Cells[2].Text);
         }
 
         [Fact]

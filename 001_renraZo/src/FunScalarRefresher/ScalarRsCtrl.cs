@@ -76,6 +76,8 @@ namespace renraZo.FunScalarRefresher
         {
             try
             {
+                // The dialog updates the scalar, whatever action the panel saved last.
+                rdoBtnProgram.Checked = true;
                 ScalarProgramDiag progDiag = new ScalarProgramDiag(args);
                 progDiag.ShowDialog();
                 progDiag.Dispose();

@@ -60,7 +60,6 @@ namespace renraZo.FunScalarRefresher
                 {
                     ProgData p = progDataList[n];
                     Array.Copy(data, n * BankSize, p.Data, 0, Math.Min(BankSize, data.Length - n * BankSize));
-                    p.bCrcValue = GetCrc(p.Data);
                 }
                 UpdateVersion();
                 return true;
@@ -87,11 +86,13 @@ namespace renraZo.FunScalarRefresher
         }
 
         /// <summary>
-        /// Takes the version from bank 0 and shows it with the bank table.
+        /// Takes the version from bank 0 and shows it with the bank table, each bank with its CRC.
         /// </summary>
         public static void UpdateVersion()
         {
             fileVer = new ScalarVer();
+            foreach (ProgData p in progDataList)
+                p.bCrcValue = GetCrc(p.Data);
             if (progDataList.Count > 0)
                 fileVer.strDate = Encoding.ASCII.GetString(progDataList[0].Data, VersionDateOffset, 8);
             ProgramFileUC.InvokeReload();
