@@ -102,7 +102,10 @@ namespace renraZo.Tests
             File.WriteAllBytes(Path.Combine(dir, "edid.bin"), edid);
             Assert.Equal(0, Exit("/DP-DP-P", "edid.bin"));
             Run("Kestrel0 troy");
-            Assert.Equal(2, File.ReadAllLines(Path.Combine(dir, "ver.txt")).Length);
+            string[] ver = File.ReadAllLines(Path.Combine(dir, "ver.txt"));
+            Assert.Equal(2, ver.Length);
+            // The version of the configured NCT6683, whose flash is blank.
+            Assert.StartsWith("2255-255-255 ", ver[0]);
             Assert.Equal(edid, File.ReadAllBytes(Path.Combine(dir, "edid_dp.bin")));
             Assert.Equal(256, File.ReadAllBytes(Path.Combine(dir, "edid_hdmi.bin")).Length);
         }

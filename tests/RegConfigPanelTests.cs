@@ -80,6 +80,11 @@ namespace renraZo.Tests
             Assert.Equal(new[] { "0x0010", "0x0011" }, Grid().Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
             Assert.Equal(profile, CfgRegConfig.Load().ProfileList.DefaultProfile);
 
+            // A second search leaves only the row it found selected.
+            Get<ToolStripTextBox>(panel, "tsTxtBoxSearch").Text = "VRTC_CFG1";
+            Get<ToolStripTextBox>(panel, "tsTxtBoxSearch").Text = "VRTC_CFG0";
+            Assert.Equal(new[] { 0 }, Grid().SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index));
+
             // The last VSB page is reachable by search.
             Get<ToolStripTextBox>(panel, "tsTxtBoxSearch").Text = "VSB_PAGE2";
             Assert.Equal(2, pages.SelectedIndex);

@@ -36,6 +36,8 @@ namespace renraZo.FunIsp
             try
             {
                 CfgIsp cfg = CfgIsp.Load();
+                // GetSIOVer reads the layout of this chip.
+                IspAction.chipSel = cfg.ChipSel;
 
                 // The combo is a DropDownList, so Text is the selected item; it holds a single
                 // entry at index 0.

@@ -63,6 +63,7 @@ namespace renraZo.FunRegConfig
             {
                 if ((int)row.Tag == RegConfigUtil.ngAdrOffset + nRowOffset)
                 {
+                    grid.CurrentCell = row.Cells[0];
                     row.Selected = true;
                     grid.FirstDisplayedScrollingRowIndex = row.Index;
                     return;
