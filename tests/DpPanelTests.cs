@@ -100,6 +100,39 @@ namespace renraZo.Tests
             Get<Button>("btnExecEdid").PerformClick();
             Assert.Equal("File Size Error. (must be 128 or 256 bytes)", DpRsEngine.strErr);
             Assert.True(panel.Enabled);
+
+            // A size box cleared to type a new value starts no job.
+            Get<NumEdit>("numEditSize").Text = "";
+            Get<Button>("btnExecScaler").PerformClick();
+            Assert.Equal("File Size Error. (must be 128 or 256 bytes)", DpRsEngine.strErr);
+        }
+
+        [Fact]
+        public void SilentRunsReportTheirFailure()
+        {
+            // The version file can't be written: the scaler's MPU, stopped for the read, runs again.
+            string ver = WelveVan.InstallPath + "ver.txt";
+            Directory.CreateDirectory(ver);
+            try
+            {
+                DpUtil.GetVersion();
+            }
+            finally
+            {
+                Directory.Delete(ver);
+            }
+            Assert.Equal(-1, Environment.ExitCode);
+            byte[] mpu = new byte[1];
+            renraZo.Hardware.SimDp701.Transfer(renraZo.Hardware.SimDp701.Control7, new byte[] { 0xBC }, mpu);
+            Assert.Equal(0x00, mpu[0]);
+
+            // A failed switch after one that succeeded, as the EDID dumps of Kestrel0 run.
+            Environment.ExitCode = 0;
+            DpRefresherCtrl.args = new string[] { "/DP-X" };
+            DpUtil.CommandMode();
+            DpRefresherCtrl.args = null;
+            Assert.Equal(1, Environment.ExitCode);
+            Environment.ExitCode = 0;
         }
     }
 }

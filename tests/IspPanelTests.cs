@@ -146,6 +146,8 @@ namespace renraZo.Tests
             Get<ComboBox>("cboBox_Sts7").SelectedIndex = 1;
             Get<RadioButton>("rdoBtnPartialData").Checked = true;
             Get<ComboBox>("cboPartialData").SelectedIndex = 1;
+            // Cleared to type a new value.
+            Get<NumEdit>("numEditDataOffset").Text = "";
             Get<NumEdit>("numEditDataOffset").Text = "8192";
             Get<NumEdit>("numEditDataSize").Text = "4096";
             Program(Image("part.bin", 0x1000, 9));
@@ -181,6 +183,12 @@ namespace renraZo.Tests
             typeof(IspCtrl).GetMethod("labTestEn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty });
             Get<RadioButton>("rdoBtn_T1").Checked = true;
             Get<NumericUpDown>("numUD").Value = 1;
+            // The test needs its image: a missing one starts nothing.
+            Location(Path.Combine(dir, "none.bin"));
+            Get<Button>("btnTest1").PerformClick();
+            Assert.Null(Get<Thread>("thTest"));
+
+            Location(code);
             Get<Button>("btnTest1").PerformClick();
             Assert.True(Get<Thread>("thTest").Join(60000));
             Assert.Equal("", Get<RichTextBox>("richTxtBox_Test").Text);
@@ -230,6 +238,19 @@ namespace renraZo.Tests
         static T Field<T>(object obj, string name)
         {
             return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+        }
+
+        [Fact]
+        public void NumberBoxTakesNoTextPasteAndALoneMinus()
+        {
+            NumEdit box = Get<NumEdit>("numEditDataOffset");
+            Clipboard.SetImage(new System.Drawing.Bitmap(2, 2));
+            Message msg = new Message();
+            Assert.True((bool)typeof(BinEdit).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { msg, Keys.Control | Keys.V }));
+
+            BinEdit intBox = new BinEdit { IntType = true, Text = "-" };
+            typeof(BinEdit).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(intBox, new object[] { EventArgs.Empty });
+            Assert.Equal("0", intBox.Text);
         }
 
         [Fact]

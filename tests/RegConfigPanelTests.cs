@@ -91,6 +91,11 @@ namespace renraZo.Tests
             Assert.True(Grid().Rows[0].Selected);
             Assert.Equal("C3", Grid().Rows[0].Cells[2].Value);
 
+            // A name in several groups shows its first match.
+            Get<ToolStripTextBox>(panel, "tsTxtBoxSearch").Text = "V";
+            Assert.Equal(0, pages.SelectedIndex);
+            Get<ToolStripTextBox>(panel, "tsTxtBoxSearch").Text = "VSB_PAGE2";
+
             Grid().CurrentCell = Grid().Rows[0].Cells[2];
             Grid().BeginEdit(false);
             Grid().EditingControl.Text = "7e";

@@ -350,6 +350,8 @@ namespace renraZo
 
         private void tsmiCancelAllTask_Click(object sender, EventArgs e)
         {
+            if (splitContainer1.Panel1.Controls.Count == 0)
+                return;
             ((FeatureCtrl)splitContainer1.Panel1.Controls[0]).CancelAllTask();
             ((FeatureCtrl)splitContainer1.Panel1.Controls[0]).UnlockControl();
             ResetStatus();
@@ -440,7 +442,9 @@ namespace renraZo
                 FeatureCtrl usrControl = (FeatureCtrl)Activator.CreateInstance(Type.GetType(className));
                 usrControl.Dock = DockStyle.Fill;
                 // Panel1 holds exactly one control; every other member reads it as Controls[0]
-                // cast to FeatureCtrl.
+                // cast to FeatureCtrl. The one it replaces is disposed.
+                if (splitContainer1.Panel1.Controls.Count != 0)
+                    splitContainer1.Panel1.Controls[0].Dispose();
                 splitContainer1.Panel1.Controls.Clear();
                 splitContainer1.Panel1.Controls.Add(usrControl);
 

@@ -184,12 +184,12 @@ namespace renraZo.FunDpRefresher
                 default: bData |= SR_CLK_FAST; break;
             }
 
-            // On the 6683 the path is forced to P7273 after bData was built. The P7475 bit may
-            // therefore already be set in the register value, while later loops take the P7273
-            // single-command branch.
+            // On the 6683 the path is forced to P7273, in the register value as in the later
+            // loops, which take the P7273 single-command branch.
             if (DpRsEngine.opInfo.ioChip == DpCfgIoChip.renraZo_6683)
             {
                 DpRsEngine.opInfo.pathSel = DpCfgSmbPath.P7273;
+                bData = (byte)(bData & ~SR_PATH_P7475);
                 Page_SR = (byte)DpRsEngine.opInfo.pageSelect;
             }
             else

@@ -158,10 +158,13 @@ namespace renraZo.FunDpRefresher
                     openFileDialog1.RestoreDirectory = true;
 
                     if (openFileDialog1.ShowDialog() != DialogResult.OK) return;
-                    // A new path is inserted at the top only when it differs from the current
-                    // text. Selecting index 0 fires TextChanged, which saves the config.
-                    if (combox.Text != openFileDialog1.FileName) combox.Items.Insert(0, openFileDialog1.FileName);
-                    combox.SelectedIndex = 0;
+                    // A new path is inserted at the top and selected only when it differs from
+                    // the current text. Selecting index 0 fires TextChanged, which saves the config.
+                    if (combox.Text != openFileDialog1.FileName)
+                    {
+                        combox.Items.Insert(0, openFileDialog1.FileName);
+                        combox.SelectedIndex = 0;
+                    }
                 }
                 else
                 {
@@ -172,8 +175,11 @@ namespace renraZo.FunDpRefresher
                     saveFileDialog1.RestoreDirectory = true;
 
                     if (saveFileDialog1.ShowDialog() != DialogResult.OK) return;
-                    if (combox.Text != saveFileDialog1.FileName) combox.Items.Insert(0, saveFileDialog1.FileName);
-                    combox.SelectedIndex = 0;
+                    if (combox.Text != saveFileDialog1.FileName)
+                    {
+                        combox.Items.Insert(0, saveFileDialog1.FileName);
+                        combox.SelectedIndex = 0;
+                    }
                 }
             }
             catch (Exception ex)
@@ -197,11 +203,16 @@ namespace renraZo.FunDpRefresher
                 {
                     DpRsEngine.opInfo.fileName = cboLocationScaler.Text.Trim();
                     DpRsEngine.opInfo.imageType = (DpCfgImageType)(EnumUitl.GetEnumObj(typeof(DpCfgImageType), cboImage.Text));
-                    DpRsEngine.opInfo.uUserDefine_Offset = uint.Parse(numEditOffset.Text);
+                    uint uSize;
+                    if (!uint.TryParse(numEditOffset.Text, out DpRsEngine.opInfo.uUserDefine_Offset) || !uint.TryParse(numEditSize.Text, out uSize))
+                    {
+                        FMain.InvokeShowMessage("User Define Config is invalid. (Offset/Size)", MessageBoxIcon.Error);
+                        return false;
+                    }
                     // The box is in KB and the engine takes bytes, so 64 becomes 65536. With
                     // MaxLength 6 the largest entry, 999999, gives 1,023,998,976, which still fits
                     // in uint.
-                    DpRsEngine.opInfo.uUserDefine_Size = uint.Parse(numEditSize.Text) * 1024;
+                    DpRsEngine.opInfo.uUserDefine_Size = uSize * 1024;
                 }
                 else
                 {

@@ -43,12 +43,12 @@ namespace renraZo.FunDpRefresher
         /// </summary>
         public static void GetVersion()
         {
+            bool bMPU_Stop = false;
+
+            DP_Agent devDp = new DP_Agent();
+
             try
             {
-                bool bMPU_Stop = false;
-
-                DP_Agent devDp = new DP_Agent();
-
                 // This flag is set before the config is loaded and is never cleared here.
                 DpRsEngine.opInfo.bDoNot_MPU_Action = true;
 
@@ -97,6 +97,10 @@ namespace renraZo.FunDpRefresher
                 // Exception paths give -1, which keeps them apart from the plain failure code 1.
                 Environment.ExitCode = -1;
                 log.Error(ex);
+                if (bMPU_Stop)
+                {
+                    devDp.Dp_ResetMPU();
+                }
             }
         }
 
@@ -108,6 +112,9 @@ namespace renraZo.FunDpRefresher
             try
             {
                 DP_Agent devDp = new DP_Agent();
+
+                // A failure leaves 1, also when an earlier run in this process set 0.
+                Environment.ExitCode = 1;
 
                 // ToUpper is redundant with the case-insensitive compare; the first matching
                 // switch decides the action and the EDID target.
@@ -170,7 +177,7 @@ namespace renraZo.FunDpRefresher
                 }
                 else
                 {
-                    // An unknown switch returns without touching the device or the exit code.
+                    // An unknown switch returns without touching the device.
                     return;
                 }
 
@@ -203,8 +210,7 @@ namespace renraZo.FunDpRefresher
                     return;
                 }
 
-                // Exit code 0 is set only here; every early return above leaves the exit code
-                // unchanged.
+                // Exit code 0 is set only here; every early return above leaves the exit code 1.
                 Environment.ExitCode = 0;
             }
             catch (Exception ex)

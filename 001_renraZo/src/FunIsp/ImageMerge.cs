@@ -190,9 +190,9 @@ namespace renraZo.FunIsp
 
         void btnMerge_Click(object sender, EventArgs e)
         {
+            Stream outStream = null;
             try
             {
-                Stream outStream = null;
                 int nFillLen = 0;
                 int nIspCodeSize = IspUtil.GetIspCodeSize(IspCtrl.IspCodeSize);
                 int nUserModeCodeSize = IspUtil.GetUserModeCodeSize(IspCtrl.CodeSize, IspCtrl.IspCodeSize);
@@ -298,6 +298,11 @@ namespace renraZo.FunIsp
             {
                 log.Error(ex);
                 FMain.InvokeShowMessage("Merge image failed.", MessageBoxIcon.Hand);
+            }
+            finally
+            {
+                if (outStream != null)
+                    outStream.Close();
             }
         }
 

@@ -429,11 +429,12 @@ namespace renraZo.FunIsp
 
             // Offset and size are read from the text boxes only in User Config mode. In All mode
             // the boxes show 0 but the stored user values stay, so switching back to User Config
-            // restores them. Convert.ToInt32 throws on empty or non-numeric text.
+            // restores them. A box cleared to type a new value reads as 0, as the box shows
+            // once it is left.
             if (1 == cboPartialData.SelectedIndex)
             {
-                nUserDefineOffset = Convert.ToInt32(numEditDataOffset.Text.Trim());
-                nUserDefineSize = Convert.ToInt32(numEditDataSize.Text.Trim());
+                int.TryParse(numEditDataOffset.Text.Trim(), out nUserDefineOffset);
+                int.TryParse(numEditDataSize.Text.Trim(), out nUserDefineSize);
 
                 config.OpConfig.PartialDatas.UserDefineOffset = nUserDefineOffset;
                 config.OpConfig.PartialDatas.UserDefineSize = nUserDefineSize;
@@ -1103,12 +1104,13 @@ namespace renraZo.FunIsp
                     if (DialogResult.OK != fileDialog.ShowDialog())
                         return;
 
-                    // The pick is inserted at the top only when it differs from the current text.
-                    // The same path elsewhere in the list gets a second entry.
+                    // The pick is inserted at the top and selected only when it differs from the
+                    // current text. The same path elsewhere in the list gets a second entry.
                     if (cboLocation.Text != fileDialog.FileName)
+                    {
                         cboLocation.Items.Insert(0, fileDialog.FileName);
-
-                    cboLocation.SelectedIndex = 0;
+                        cboLocation.SelectedIndex = 0;
+                    }
                 }
                 else
                 {
@@ -1123,9 +1125,10 @@ namespace renraZo.FunIsp
                         return;
 
                     if (cboLocation.Text != saveFileDialog.FileName)
+                    {
                         cboLocation.Items.Insert(0, saveFileDialog.FileName);
-                    
-                    cboLocation.SelectedIndex = 0;
+                        cboLocation.SelectedIndex = 0;
+                    }
                 }
                 SaveSelection();
             }
@@ -1305,8 +1308,13 @@ namespace renraZo.FunIsp
         {
             SaveSelection();
             // Takes the first path in the list, which btnBrowse inserts the newest pick into,
-            // rather than the selected text. Indexing an empty list throws.
+            // rather than the selected text. The test needs that image to exist.
             strFileNameTest = cboLocation.Items[0].ToString().Trim();
+            if (!File.Exists(strFileNameTest))
+            {
+                FMain.InvokeShowMessage(string.Format("File not exist: {0}", strFileNameTest), MessageBoxIcon.Error);
+                return;
+            }
 
             // Test1 runs Testing (erase check) and Test2 runs Testing_1 (periodic dump).
             if (rdoBtn_T1.Checked)
@@ -1419,13 +1427,9 @@ namespace renraZo.FunIsp
                             IspAction.instance.gOperOffset = 0;
                             IspAction.instance.gOperSize = nFileSize;
                             IspAction.instance.ReadData();
-                            // FileMode.Open does not create the file, so "<image>.1" must already
-                            // exist or the exception ends the test. The file is written from
-                            // position 0 without truncation, so bytes past nFileSize from an
-                            // older, longer file remain.
-                            Stream rPopStream = File.Open(strFileNameTest + ".1", FileMode.Open, FileAccess.Write, FileShare.Write);
-                            rPopStream.Write(IspAction.sDataReadAsFlashSize, 0, nFileSize);
-                            rPopStream.Close();
+                            // "<image>.1" is created, or truncated, and holds this round's dump.
+                            using (Stream rPopStream = File.Open(strFileNameTest + ".1", FileMode.Create, FileAccess.Write, FileShare.Write))
+                                rPopStream.Write(IspAction.sDataReadAsFlashSize, 0, nFileSize);
 
                             //[50] Verify data
                             log.DebugFormat("[Compare Code]");

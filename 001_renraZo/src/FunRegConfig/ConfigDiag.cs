@@ -70,8 +70,8 @@ namespace renraZo.FunRegConfig
                 if (!cboProfile.Text.Equals(ofd.FileName))
                 {
                     this.cboProfile.Items.Insert(0, ofd.FileName);
+                    this.cboProfile.SelectedIndex = 0;
                 }
-                this.cboProfile.SelectedIndex = 0;
 
                 // Stored settings are reloaded so that only the profile list is replaced before
                 // Save.
@@ -144,8 +144,8 @@ namespace renraZo.FunRegConfig
                 if (!cboImage.Text.Equals(ofd.FileName))
                 {
                     this.cboImage.Items.Insert(0, ofd.FileName);
+                    this.cboImage.SelectedIndex = 0;
                 }
-                this.cboImage.SelectedIndex = 0;
 
                 // Stored settings are reloaded so that only the image list is replaced before
                 // Save.
@@ -284,8 +284,8 @@ namespace renraZo.FunRegConfig
                 if (!cboBox_Profile1.Text.Equals(ofd.FileName))
                 {
                     this.cboBox_Profile1.Items.Insert(0, ofd.FileName);
+                    this.cboBox_Profile1.SelectedIndex = 0;
                 }
-                this.cboBox_Profile1.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
@@ -313,8 +313,8 @@ namespace renraZo.FunRegConfig
                 if (!cboBox_Profile2.Text.Equals(ofd.FileName))
                 {
                     this.cboBox_Profile2.Items.Insert(0, ofd.FileName);
+                    this.cboBox_Profile2.SelectedIndex = 0;
                 }
-                this.cboBox_Profile2.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
@@ -341,8 +341,8 @@ namespace renraZo.FunRegConfig
                 if (!cboBox_Report.Text.Equals(ofd.FileName))
                 {
                     this.cboBox_Report.Items.Insert(0, ofd.FileName);
+                    this.cboBox_Report.SelectedIndex = 0;
                 }
-                this.cboBox_Report.SelectedIndex = 0;
             }
             catch (Exception ex)
             {

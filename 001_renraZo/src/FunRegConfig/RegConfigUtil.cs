@@ -218,7 +218,7 @@ namespace renraZo.FunRegConfig
                             if (i >= ngAdrVrtcOffset && i < ngAdrVrtcOffset + 256)
                             {
                                 RegConfigCtrl.InvokePageChange(0, i - ngAdrVrtcOffset);
-
+                                return;
                             }
                             else if (i >= ngAdrPageOffset)
                             {
@@ -226,6 +226,7 @@ namespace renraZo.FunRegConfig
                                 // page base of 0x100, address 0x234 gives page 2, row 0x34.
                                 int nPageTmp = (i - ngAdrPageOffset) / 256 + 1;
                                 RegConfigCtrl.InvokePageChange(nPageTmp, i - ngAdrPageOffset - (nPageTmp - 1) * 256);
+                                return;
                             }
                         }
                     }
@@ -583,7 +584,7 @@ namespace renraZo.FunRegConfig
                     }
 
                     // Save File
-                    SaveFile(strImage);
+                    if (!SaveFile(strImage)) return false;
 
                     strEvent = "Update Image ok";
                     Console.WriteLine(strEvent);

@@ -385,11 +385,13 @@ namespace renraZo.FunScalarRefresher
                     openFileDialog1.RestoreDirectory = true;
                     if (openFileDialog1.ShowDialog() != DialogResult.OK)
                         return;
-                    // A new path is inserted only when it differs from the current text, so a path
-                    // already in the list but not selected can appear twice.
+                    // A new path is inserted and selected only when it differs from the current
+                    // text, so a path already in the list but not selected can appear twice.
                     if (cboLocation.Text != openFileDialog1.FileName)
+                    {
                         cboLocation.Items.Insert(0, openFileDialog1.FileName);
-                    cboLocation.SelectedIndex = 0;
+                        cboLocation.SelectedIndex = 0;
+                    }
 
                     if (!ScalarRsUtil.LoadFile(openFileDialog1.FileName))
                     {
@@ -406,8 +408,10 @@ namespace renraZo.FunScalarRefresher
                     if (saveFileDialog1.ShowDialog() != DialogResult.OK)
                         return;
                     if (cboLocation.Text != saveFileDialog1.FileName)
+                    {
                         cboLocation.Items.Insert(0, saveFileDialog1.FileName);
-                    cboLocation.SelectedIndex = 0;
+                        cboLocation.SelectedIndex = 0;
+                    }
                 }
             }
             catch (Exception ex)

@@ -84,6 +84,9 @@ namespace renraZo.Util
             {
                 IDataObject iData = Clipboard.GetDataObject();
                 string format = DataFormats.Text;
+                // A clipboard without text, such as an image, pastes nothing.
+                if (iData.GetData(format) == null)
+                    return true;
                 string input = iData.GetData(format).ToString().ToUpper();
                 // The whole composed text is validated, not just the clipboard string, so a paste
                 // is blocked only when the result would be invalid.
@@ -168,8 +171,10 @@ namespace renraZo.Util
                 }
                 else
                 {
-                    // Zero written in any form, such as "-0" or "00", is rewritten as "0".
-                    if (Convert.ToInt32(Text) == 0)
+                    // Zero written in any form, such as "-0" or "00", is rewritten as "0", and so
+                    // is text that is no number, such as a lone "-".
+                    int nValue;
+                    if (!int.TryParse(Text, out nValue) || nValue == 0)
                         Text = "0";
                 }
             }
