@@ -81,7 +81,7 @@ namespace renraZo.Tests
             Assert.Equal(0, Run(out output));
             Assert.Contains("Lock Flash:", output);
 
-            Run(out output, "/X");
+            Assert.Equal(1, Run(out output, "/X"));
             Assert.Contains("Parameter 0 format not correct.", output);
             Assert.Equal(1, Run(out output, "/ISP=2K"));
             Assert.Contains("2K Invalid Argument.", output);
@@ -116,6 +116,13 @@ namespace renraZo.Tests
             Assert.Equal(0, Run("/PD:" + Path.Combine(dir, "r.bin"), "/DBASE=68K", "/DATA=4K"));
             Assert.Equal(0, Run("/D:" + Path.Combine(dir, "part.bin"), "/DBASE=68K", "/DATA=4K"));
             Assert.Equal(region, File.ReadAllBytes(Path.Combine(dir, "part.bin")));
+
+            // A region that is no number, too large or not given programs nothing.
+            string output;
+            Assert.Equal(1, Run("/PD:" + Path.Combine(dir, "r.bin"), "/DBASE=abc", "/DATA=4K"));
+            Assert.Equal(1, Run(out output, "/PD:" + Path.Combine(dir, "r.bin"), "/DBASE=65536", "/DATA=4K"));
+            Assert.DoesNotContain("<<Error", output);
+            Assert.Equal(1, Run("/PD:" + Path.Combine(dir, "r.bin")));
 
             Run("/D:" + Path.Combine(dir, "all.bin"));
             byte[] all = File.ReadAllBytes(Path.Combine(dir, "all.bin"));
@@ -164,6 +171,12 @@ namespace renraZo.Tests
             // The path after ':' keeps its case.
             string newer = Image("Newer.bin", "FWCT10C");
             Assert.Equal(1, Run("/VER-OEM=FWCT10B:" + newer));
+        }
+
+        [Fact]
+        public void SignedSensorValueKeepsItsSign()
+        {
+            Assert.Equal(-63.5, renraZo.Util.MideroConverter.ParseData(0x8180, 1, 7, 8));
         }
 
         [Fact]

@@ -93,8 +93,8 @@ namespace renraZo
             }
             catch (Exception ex)
             {
-                // Any exception that escapes is printed here, including parse overflows from the
-                // argument loop. The exit code keeps whatever value it had at that moment.
+                // Any exception that escapes is printed here. The exit code keeps whatever value
+                // it had at that moment.
                 Console.WriteLine("<<Error: {0}>>", ex);
             }
         }
@@ -193,6 +193,7 @@ namespace renraZo
                 {
                     Console.WriteLine("Parameter " + p + " format not correct.");
                     Console.ReadLine();
+                    System.Environment.ExitCode = ErrCode.Err;
                     return;
                 }
             }
@@ -363,9 +364,8 @@ namespace renraZo
                 else if (args[p].ToUpper().StartsWith("/DBASE="))
                 {
                     // Splitting on '=' and then on 'K' keeps the leading number. For example,
-                    // "/dbase=64K" gives "64", and 64 * 1024 = 65536 bytes. Only a FormatException
-                    // is caught here; the value is then left unchanged, and the region check later
-                    // decides.
+                    // "/dbase=64K" gives "64", and 64 * 1024 = 65536 bytes. A value that is no
+                    // number, or too large, is an invalid argument, as with /ISP=.
                     string[] strTemp = args[p].ToUpper().Split('=');
                     strTemp = strTemp[1].ToUpper().Split('K');
 
@@ -374,8 +374,9 @@ namespace renraZo
                         ispConfig.opConfig.PartialDatas.UserDefineOffset = Int16.Parse(strTemp[0]) * (1024);
                         ispConfig.opConfig.IdxType = 3;
                     }
-                    catch (FormatException e)
+                    catch (Exception e)
                     {
+                        ispConfig.status = false;
                         Console.WriteLine(e.Message);
                     }
 
@@ -392,8 +393,9 @@ namespace renraZo
                         ispConfig.opConfig.PartialDatas.UserDefineSize = Int16.Parse(strTemp[0]) * (1024);
                         ispConfig.opConfig.IdxType = 3;
                     }
-                    catch (FormatException e)
+                    catch (Exception e)
                     {
+                        ispConfig.status = false;
                         Console.WriteLine(e.Message);
                     }
                 }
@@ -476,8 +478,7 @@ namespace renraZo
                 if (ispConfig.opConfig.IdxType == 3)
                 {
                     // A partial region needs a positive size and a non-negative offset. Otherwise
-                    // the message is printed, but Default stays unset and execution still
-                    // continues.
+                    // the run stops without touching the flash.
                     if (ispConfig.opConfig.PartialDatas.UserDefineSize > 0 && !(ispConfig.opConfig.PartialDatas.UserDefineOffset < 0))
                     {
                         ispConfig.opConfig.PartialDatas.Default = 1;
@@ -485,6 +486,9 @@ namespace renraZo
                     else
                     {
                         Console.WriteLine("Data region command format error");
+                        DrvMyPortIO.Release();
+                        log.Info("============================== renraZoFlashProg Exit");
+                        return;
                     }
                 }
                 // Only program (0), dump (1) and flash-config write (5) reach the ISP engine. With

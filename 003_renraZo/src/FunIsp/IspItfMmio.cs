@@ -259,6 +259,8 @@ namespace renraZo.FunIsp
             bData[1] = (byte)((FlashInfoLength & 0xFF00) >> 8);
             if (SetOneMMIOReg(WIN_1, FW_UPDATE_REG_LEN_LO, ref bData[0]) == false)
                 return false;
+            if (SetOneMMIOReg(WIN_1, FW_UPDATE_REG_LEN_HI, ref bData[1]) == false)
+                return false;
 
             // Set address
             bData[0] = 0x00;

@@ -1333,7 +1333,7 @@ namespace renraZo.FunIsp
 
                     // Reads exactly 8 bytes at the chip-specific offset. If the file ends before
                     // offset + 8, Read returns fewer bytes and the rest of dataTmp stays zero.
-                    using (BinaryReader br = new BinaryReader(new FileStream(strIspFile, FileMode.Open)))
+                    using (BinaryReader br = new BinaryReader(new FileStream(strIspFile, FileMode.Open, FileAccess.Read)))
                     {
                         Byte[] dataTmp = new Byte[8];
 

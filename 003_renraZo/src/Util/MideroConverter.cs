@@ -205,7 +205,7 @@ namespace renraZo.Util
 
             if (usData >> (16 - nSign) != 0) bNegative = true;
 
-            dData = usData << nSign >> (nSign + nFractional);
+            dData = (UInt16)(usData << nSign) >> (nSign + nFractional);
 
             // For a negative value the integer part is taken as 2^(nInteger-1) minus the raw
             // field, the fraction is added, and the whole is negated at the end.

@@ -38,8 +38,8 @@ namespace renraZo.Util
         /// </summary>
         public static bool Is32BitOS
         {
-            // This reports the pointer size of the running process.
-            get { return IntPtr.Size == 4;}
+            // The operating system's, whatever the pointer size of the running process.
+            get { return !Environment.Is64BitOperatingSystem;}
         }
 
         /// <summary>
