@@ -1306,10 +1306,13 @@ namespace renraZo.FunIsp
         #endregion
         private void btnTest1_Click(object sender, EventArgs e)
         {
+            // One test at a time: Stop aborts only the thread started last.
+            if (null != thTest && thTest.IsAlive)
+                return;
             SaveSelection();
             // Takes the first path in the list, which btnBrowse inserts the newest pick into,
             // rather than the selected text. The test needs that image to exist.
-            strFileNameTest = cboLocation.Items[0].ToString().Trim();
+            strFileNameTest = (cboLocation.Items.Count == 0) ? "" : cboLocation.Items[0].ToString().Trim();
             if (!File.Exists(strFileNameTest))
             {
                 FMain.InvokeShowMessage(string.Format("File not exist: {0}", strFileNameTest), MessageBoxIcon.Error);
@@ -1322,8 +1325,8 @@ namespace renraZo.FunIsp
             else
                 thTest = new Thread(Testing_1);
 
-            // The thread is a foreground thread (IsBackground is not set), so the process stays
-            // alive until the loop ends or Stop aborts it.
+            // A background thread, so closing the program also ends a running test.
+            thTest.IsBackground = true;
             thTest.Start();
             
         }
@@ -1481,7 +1484,7 @@ namespace renraZo.FunIsp
                 catch (Exception ex)
                 {
                     log.Error(ex);
-
+                    InvokeTestLog(string.Format("{0}: {1}", nEraseLoop, ex.Message));
                 }
 
                 IspAction.UiObj.InvokeUpdateHistory("Testing end");
@@ -1670,7 +1673,7 @@ namespace renraZo.FunIsp
                 catch (Exception ex)
                 {
                     log.Error(ex);
-
+                    InvokeTestLog(string.Format("{0}: {1}", nEraseLoop, ex.Message));
                 }
 
                 IspAction.UiObj.InvokeUpdateHistory("Testing end");
