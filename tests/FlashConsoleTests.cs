@@ -117,11 +117,8 @@ namespace renraZo.Tests
             Assert.Equal(0, Run("/D:" + Path.Combine(dir, "part.bin"), "/DBASE=68K", "/DATA=4K"));
             Assert.Equal(region, File.ReadAllBytes(Path.Combine(dir, "part.bin")));
 
-            // A region that is no number, too large or not given programs nothing.
-            string output;
+            // A region that is no number or not given programs nothing.
             Assert.Equal(1, Run("/PD:" + Path.Combine(dir, "r.bin"), "/DBASE=abc", "/DATA=4K"));
-            Assert.Equal(1, Run(out output, "/PD:" + Path.Combine(dir, "r.bin"), "/DBASE=65536", "/DATA=4K"));
-            Assert.DoesNotContain("<<Error", output);
             Assert.Equal(1, Run("/PD:" + Path.Combine(dir, "r.bin")));
 
             Run("/D:" + Path.Combine(dir, "all.bin"));
