@@ -185,11 +185,11 @@ namespace renraZo.Tests
             Get<NumericUpDown>("numUD").Value = 1;
             // The test needs its image: a missing one starts nothing.
             Location(Path.Combine(dir, "none.bin"));
-            Get<Button>("btnTest1").PerformClick();
+            Get<Button>("btnTestStart").PerformClick();
             Assert.Null(Get<Thread>("thTest"));
 
             Location(code);
-            Get<Button>("btnTest1").PerformClick();
+            Get<Button>("btnTestStart").PerformClick();
             Assert.True(Get<Thread>("thTest").Join(60000));
             Assert.Equal("", Get<RichTextBox>("richTxtBox_Test").Text);
 

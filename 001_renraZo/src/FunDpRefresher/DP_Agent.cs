@@ -747,7 +747,7 @@ namespace renraZo.FunDpRefresher
             uint u32Addr1 = 0;
             uint u32Addr2 = 0;
             uint u32Addr3 = 0;
-            uint u32Conut = 0;
+            uint u32Count = 0;
             //step1
             if (!I2C_Cmd(CmdW(page2_address, 0x82, 0x20), 1)) return false;
             //step2
@@ -777,15 +777,15 @@ namespace renraZo.FunDpRefresher
                             if (!I2C_Cmd(CmdW_Multi(page2_address, 0x8e, (byte)u32Addr2, page2_address, 0x8f, (byte)u32Addr1), 1)) return false;
                         }
                         //step3-2
-                        u32Conut = DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiLen - u32Addr3;
-                        if (u32Conut > MaxTranBuf) u32Conut = MaxTranBuf;
+                        u32Count = DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiLen - u32Addr3;
+                        if (u32Count > MaxTranBuf) u32Count = MaxTranBuf;
 
                         // The step size is the first chunk's length, fixed for the whole page. If
                         // a region's remaining length is below 128 when the page starts, chunks
                         // advance by that smaller amount.
-                        for (int nCnt2 = 0; nCnt2 < 256; nCnt2 += (int)u32Conut)
+                        for (int nCnt2 = 0; nCnt2 < 256; nCnt2 += (int)u32Count)
                         {
-                            nfReadTmp = fStream.Read(bData_WBuf, 2, (int)u32Conut);
+                            nfReadTmp = fStream.Read(bData_WBuf, 2, (int)u32Count);
                             if (!I2C_Cmd(CmdW(page7_address, (byte)(nCnt2)), nfReadTmp)) return false;
                             u32Addr3 += (uint)nfReadTmp;
                             // Finishing is detected only by an exact match on uiLen. A short file
@@ -799,7 +799,7 @@ namespace renraZo.FunDpRefresher
                     u32Addr1++;
                 }
             _End:
-                u32Conut = 0;
+                u32Count = 0;
             }
             return true;
         }
@@ -813,7 +813,7 @@ namespace renraZo.FunDpRefresher
             uint u32Addr1 = 0;
             uint u32Addr2 = 0;
             uint u32Addr3 = 0;
-            uint u32Conut = 0;
+            uint u32Count = 0;
             uint u32Pos = 0;
             for (int nCnt0 = 0; nCnt0 < DpRsEngine.opInfo.nDpReadWriteCnt; nCnt0++)
             {
@@ -854,8 +854,8 @@ namespace renraZo.FunDpRefresher
                             if (!I2C_Cmd(CmdW_Multi(page2_address, 0x8e, (byte)u32Addr2, page2_address, 0x8f, (byte)u32Addr1), 1)) return false;
                         }
                         //step3-2
-                        u32Conut = DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiLen - u32Addr3;
-                        if (u32Conut > MaxTranBuf) u32Conut = MaxTranBuf;
+                        u32Count = DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiLen - u32Addr3;
+                        if (u32Count > MaxTranBuf) u32Count = MaxTranBuf;
 
                         for (int nCnt2 = 0; nCnt2 < 256; nCnt2 += MaxTranBuf)
                         {
@@ -870,7 +870,7 @@ namespace renraZo.FunDpRefresher
 
                             if (DpRsEngine.opInfo.action == DpCfgActionType.Program)
                             {
-                                nfReadTmp = fStream.Read(bData_WBuf, 0, (int)u32Conut);
+                                nfReadTmp = fStream.Read(bData_WBuf, 0, (int)u32Count);
                                 for (int nCnt3 = 0; nCnt3 < nfReadTmp; nCnt3++)
                                 {
                                     if (bData_WBuf[nCnt3] != bData_RBuf[nCnt3])
@@ -900,9 +900,9 @@ namespace renraZo.FunDpRefresher
                             }
                             else
                             {
-                                fStream.Write(bData_RBuf, 0, (int)u32Conut);
+                                fStream.Write(bData_RBuf, 0, (int)u32Count);
 
-                                u32Addr3 += u32Conut;
+                                u32Addr3 += u32Count;
                                 if (u32Addr3 == DpRsEngine.opInfo.dpReadWriteInfo[nCnt0].uiLen) goto _End;
                             }
                         }
@@ -911,7 +911,7 @@ namespace renraZo.FunDpRefresher
                     u32Addr1++;
                 }
             _End:
-                u32Conut = 0;
+                u32Count = 0;
             }
             return true;
         }

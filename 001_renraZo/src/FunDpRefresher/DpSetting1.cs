@@ -112,8 +112,8 @@ namespace renraZo.FunDpRefresher
             // SelectedIndex throw ArgumentOutOfRangeException.
             cboEdidLen.SelectedIndex = dpConfig.DpCfg.EdidLen;
 
-            WelveVan.FilesLoaction_AdjustUI(dpConfig.FT_Scaler.FilePaths, cboLocationScaler);
-            WelveVan.FilesLoaction_AdjustUI(dpConfig.FT_EDID.FilePaths, cboLocationEdid);
+            WelveVan.FilesLocation_AdjustUI(dpConfig.FT_Scaler.FilePaths, cboLocationScaler);
+            WelveVan.FilesLocation_AdjustUI(dpConfig.FT_EDID.FilePaths, cboLocationEdid);
             // Set only after every control is filled, so the assignments above do not trigger
             // InvokeSaveConfig and overwrite the config while it is still being loaded.
             bConfigOK = true;
@@ -135,8 +135,8 @@ namespace renraZo.FunDpRefresher
             dpConfig.DpCfg.EdidSel = (DpCfgEdidSel)(EnumUitl.GetEnumObj(typeof(DpCfgEdidSel), cboEdidSel.Text));
             dpConfig.DpCfg.EdidLen = cboEdidLen.SelectedIndex;
 
-            WelveVan.FilesLoaction_SaveConfig(dpConfig.FT_Scaler.FilePaths, cboLocationScaler);
-            WelveVan.FilesLoaction_SaveConfig(dpConfig.FT_EDID.FilePaths, cboLocationEdid);
+            WelveVan.FilesLocation_SaveConfig(dpConfig.FT_Scaler.FilePaths, cboLocationScaler);
+            WelveVan.FilesLocation_SaveConfig(dpConfig.FT_EDID.FilePaths, cboLocationEdid);
         }
         #endregion
 

@@ -84,18 +84,18 @@ namespace renraZo.FunIsp
         {
             try
             {
-                OpenFileDialog opfdGA = new OpenFileDialog();
-                opfdGA.Title = "Select File";
-                opfdGA.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
-                opfdGA.FilterIndex = 1;
-                opfdGA.RestoreDirectory = true;
+                OpenFileDialog ofd = new OpenFileDialog();
+                ofd.Title = "Select File";
+                ofd.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
+                ofd.FilterIndex = 1;
+                ofd.RestoreDirectory = true;
 
-                if (opfdGA.ShowDialog() != DialogResult.OK)
+                if (ofd.ShowDialog() != DialogResult.OK)
                 {
                     return;
                 }
 
-                txtIsp.Text = opfdGA.FileName;
+                txtIsp.Text = ofd.FileName;
             }
             catch (Exception ex)
             {
@@ -107,18 +107,18 @@ namespace renraZo.FunIsp
         {
             try
             {
-                OpenFileDialog opfdGA = new OpenFileDialog();
-                opfdGA.Title = "Select File";
-                opfdGA.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
-                opfdGA.FilterIndex = 1;
-                opfdGA.RestoreDirectory = true;
+                OpenFileDialog ofd = new OpenFileDialog();
+                ofd.Title = "Select File";
+                ofd.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
+                ofd.FilterIndex = 1;
+                ofd.RestoreDirectory = true;
 
-                if (opfdGA.ShowDialog() != DialogResult.OK)
+                if (ofd.ShowDialog() != DialogResult.OK)
                 {
                     return;
                 }
 
-                txtUserMode.Text = opfdGA.FileName;
+                txtUserMode.Text = ofd.FileName;
             }
             catch (Exception ex)
             {
@@ -130,18 +130,18 @@ namespace renraZo.FunIsp
         {
             try
             {
-                SaveFileDialog opfdGA = new SaveFileDialog();
-                opfdGA.Title = "Select Location";
-                opfdGA.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
-                opfdGA.FilterIndex = 1;
-                opfdGA.RestoreDirectory = true;
+                SaveFileDialog sfd = new SaveFileDialog();
+                sfd.Title = "Select Location";
+                sfd.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
+                sfd.FilterIndex = 1;
+                sfd.RestoreDirectory = true;
 
-                if (opfdGA.ShowDialog() != DialogResult.OK)
+                if (sfd.ShowDialog() != DialogResult.OK)
                 {
                     return;
                 }
 
-                txtOutput.Text = opfdGA.FileName;
+                txtOutput.Text = sfd.FileName;
             }
             catch (Exception ex)
             {

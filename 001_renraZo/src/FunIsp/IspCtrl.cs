@@ -358,7 +358,7 @@ namespace renraZo.FunIsp
             // with 1 M.
             cboBox_UserDefineSize.SelectedIndex = 0;
 
-            WelveVan.FilesLoaction_AdjustUI(config.OpConfig.FilePaths, cboLocation);
+            WelveVan.FilesLocation_AdjustUI(config.OpConfig.FilePaths, cboLocation);
         }
 
 
@@ -440,12 +440,12 @@ namespace renraZo.FunIsp
                 config.OpConfig.PartialDatas.UserDefineSize = nUserDefineSize;
             }
 
-            WelveVan.FilesLoaction_SaveConfig(config.OpConfig.FilePaths, cboLocation);
+            WelveVan.FilesLocation_SaveConfig(config.OpConfig.FilePaths, cboLocation);
 
             config.Save();
 
             // Re-applies the stored path list to cboLocation, the same call LoadConfig ends with.
-            WelveVan.FilesLoaction_AdjustUI(config.OpConfig.FilePaths, cboLocation);
+            WelveVan.FilesLocation_AdjustUI(config.OpConfig.FilePaths, cboLocation);
         }
 
 
@@ -1304,7 +1304,7 @@ namespace renraZo.FunIsp
         }
 
         #endregion
-        private void btnTest1_Click(object sender, EventArgs e)
+        private void btnTestStart_Click(object sender, EventArgs e)
         {
             // One test at a time: Stop aborts only the thread started last.
             if (null != thTest && thTest.IsAlive)
@@ -1319,11 +1319,11 @@ namespace renraZo.FunIsp
                 return;
             }
 
-            // Test1 runs Testing (erase check) and Test2 runs Testing_1 (periodic dump).
+            // Test1 is the erase check and Test2 the power cycle with a periodic dump.
             if (rdoBtn_T1.Checked)
-                thTest = new Thread(Testing);
+                thTest = new Thread(Testing_Erase);
             else
-                thTest = new Thread(Testing_1);
+                thTest = new Thread(Testing_PowerCycle);
 
             // A background thread, so closing the program also ends a running test.
             thTest.IsBackground = true;
@@ -1331,7 +1331,7 @@ namespace renraZo.FunIsp
             
         }
 
-        private void btnTest2_Click(object sender, EventArgs e)
+        private void btnTestStop_Click(object sender, EventArgs e)
         {
             // Abort raises ThreadAbortException in the test thread. Its catch logs it, and the
             // runtime rethrows at the end of the catch, so "Testing end" is not posted after Stop.
@@ -1339,7 +1339,7 @@ namespace renraZo.FunIsp
                 thTest.Abort();
         }
 
-        private void Testing_1()
+        private void Testing_PowerCycle()
         {
             int nEraseLoop = 0;
             string strTxt = "";
@@ -1347,7 +1347,7 @@ namespace renraZo.FunIsp
             // The test drives the hardware through this panel's own DeviceDbg instance.
             IspAction.transportObj = dev;
             IspAction.UiObj.InvokeUpdateHistory("Testing start");
-            // Chip selection comes from the saved config, which btnTest1_Click has just written
+            // Chip selection comes from the saved config, which btnTestStart_Click has just written
             // through SaveSelection.
             IspAction.chipSel = CfgIsp.Load().ChipSel;
 
@@ -1500,7 +1500,7 @@ namespace renraZo.FunIsp
         /// dumps and verifies the image from offset 0, erases 0x38000–0x3FFFF, checks it reads back
         /// as 0xFF, then powers off.
         /// </summary>
-        private void Testing()
+        private void Testing_Erase()
         {
             // The erase window 0x38000 + 0x8000 ends exactly at 0x40000, the end of the read
             // buffer, so the byte check below stays inside it. Moving the window or shrinking the
@@ -1618,7 +1618,7 @@ namespace renraZo.FunIsp
                             strTxt = MideroConverter.ToHexString(IspAction.sDataReadAsFlashSize, 0, nFileSize);
                             log.DebugFormat("Compare failed. {0}", strTxt);
                             IspAction.UiObj.InvokeUpdateHistory("Compare Code failed.");
-                            // As in Testing_1, stopping here skips this round's AC OFF.
+                            // As in Testing_PowerCycle, stopping here skips this round's AC OFF.
                             break;
                         }
 
@@ -1666,7 +1666,7 @@ namespace renraZo.FunIsp
                         }
 
                         // Fixed wait before the next AC ON. This test does not poll for power loss
-                        // the way Testing_1 does.
+                        // the way Testing_PowerCycle does.
                         Thread.Sleep(3000);
                     }
                 }
@@ -1774,8 +1774,8 @@ namespace renraZo.FunIsp
             this.label6 = new System.Windows.Forms.Label();
             this.labFwInfo = new System.Windows.Forms.Label();
             this.lab_lastExec = new System.Windows.Forms.Label();
-            this.btnTest1 = new System.Windows.Forms.Button();
-            this.btnTest2 = new System.Windows.Forms.Button();
+            this.btnTestStart = new System.Windows.Forms.Button();
+            this.btnTestStop = new System.Windows.Forms.Button();
             this.numUD = new System.Windows.Forms.NumericUpDown();
             this.richTxtBox_Test = new System.Windows.Forms.RichTextBox();
             this.grpBoxTest = new System.Windows.Forms.GroupBox();
@@ -2665,25 +2665,25 @@ namespace renraZo.FunIsp
             this.lab_lastExec.TabIndex = 32;
             this.lab_lastExec.Text = "last action";
             // 
-            // btnTest1
+            // btnTestStart
             // 
-            this.btnTest1.Location = new System.Drawing.Point(87, 16);
-            this.btnTest1.Name = "btnTest1";
-            this.btnTest1.Size = new System.Drawing.Size(75, 23);
-            this.btnTest1.TabIndex = 33;
-            this.btnTest1.Text = "Start";
-            this.btnTest1.UseVisualStyleBackColor = true;
-            this.btnTest1.Click += new System.EventHandler(this.btnTest1_Click);
+            this.btnTestStart.Location = new System.Drawing.Point(87, 16);
+            this.btnTestStart.Name = "btnTestStart";
+            this.btnTestStart.Size = new System.Drawing.Size(75, 23);
+            this.btnTestStart.TabIndex = 33;
+            this.btnTestStart.Text = "Start";
+            this.btnTestStart.UseVisualStyleBackColor = true;
+            this.btnTestStart.Click += new System.EventHandler(this.btnTestStart_Click);
             // 
-            // btnTest2
+            // btnTestStop
             // 
-            this.btnTest2.Location = new System.Drawing.Point(168, 16);
-            this.btnTest2.Name = "btnTest2";
-            this.btnTest2.Size = new System.Drawing.Size(75, 23);
-            this.btnTest2.TabIndex = 34;
-            this.btnTest2.Text = "Stop";
-            this.btnTest2.UseVisualStyleBackColor = true;
-            this.btnTest2.Click += new System.EventHandler(this.btnTest2_Click);
+            this.btnTestStop.Location = new System.Drawing.Point(168, 16);
+            this.btnTestStop.Name = "btnTestStop";
+            this.btnTestStop.Size = new System.Drawing.Size(75, 23);
+            this.btnTestStop.TabIndex = 34;
+            this.btnTestStop.Text = "Stop";
+            this.btnTestStop.UseVisualStyleBackColor = true;
+            this.btnTestStop.Click += new System.EventHandler(this.btnTestStop_Click);
             // 
             // numUD
             // 
@@ -2717,8 +2717,8 @@ namespace renraZo.FunIsp
             this.grpBoxTest.Controls.Add(this.rdoBtn_T1);
             this.grpBoxTest.Controls.Add(this.numUD);
             this.grpBoxTest.Controls.Add(this.richTxtBox_Test);
-            this.grpBoxTest.Controls.Add(this.btnTest1);
-            this.grpBoxTest.Controls.Add(this.btnTest2);
+            this.grpBoxTest.Controls.Add(this.btnTestStart);
+            this.grpBoxTest.Controls.Add(this.btnTestStop);
             this.grpBoxTest.Font = new System.Drawing.Font("Segoe UI", 9F);
             this.grpBoxTest.Location = new System.Drawing.Point(729, 46);
             this.grpBoxTest.Name = "grpBoxTest";
@@ -2867,8 +2867,8 @@ namespace renraZo.FunIsp
         private System.Windows.Forms.ToolStripComboBox tsCboBoxFlash;
         private System.Windows.Forms.ToolStripLabel tsLab_DbgDev;
         private System.Windows.Forms.Label lab_lastExec;
-        private System.Windows.Forms.Button btnTest1;
-        private System.Windows.Forms.Button btnTest2;
+        private System.Windows.Forms.Button btnTestStart;
+        private System.Windows.Forms.Button btnTestStop;
         private System.Windows.Forms.NumericUpDown numUD;
         private System.Windows.Forms.RichTextBox richTxtBox_Test;
         private System.Windows.Forms.GroupBox grpBoxTest;

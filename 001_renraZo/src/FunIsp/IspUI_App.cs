@@ -71,16 +71,15 @@ namespace renraZo.FunIsp
 
         public override void InvokeUpdateFlashInfo(byte bManufacturerID, byte bDeviceID1, byte bDeviceID2)
         {
-            // Both names start empty so UpdateFlashInfo can fill them through ref before IspCtrl
+            // Both strings start empty so UpdateFlashInfo can fill them through ref before IspCtrl
             // receives them with the raw ID bytes.
-            String strManufacturerId = "";
-            String strDeviceId = "";
+            String strDesc = "";
+            String strSize = "";
 
-            UpdateFlashInfo(bManufacturerID, bDeviceID1, bDeviceID2, ref strManufacturerId, ref strDeviceId);
+            UpdateFlashInfo(bManufacturerID, bDeviceID1, bDeviceID2, ref strDesc, ref strSize);
 
-            // The raw bytes are passed along with the derived names, so IspCtrl gets both forms of
-            // the identifiers.
-            IspCtrl.InvokeUpdateFlashInfo(bManufacturerID, bDeviceID1, bDeviceID2, strManufacturerId, strDeviceId);
+            // The raw ID bytes are passed along with the part's description and size.
+            IspCtrl.InvokeUpdateFlashInfo(bManufacturerID, bDeviceID1, bDeviceID2, strDesc, strSize);
         }
 
         public override void InvokeUpdateStatusRegister(byte bStatusRegister)

@@ -110,24 +110,24 @@ namespace renraZo.FunIsp
         {
             try
             {
-                OpenFileDialog opfdGA = new OpenFileDialog();
-                opfdGA.Title = "Select File";
-                opfdGA.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
-                opfdGA.FilterIndex = 1;
-                opfdGA.RestoreDirectory = true;
+                OpenFileDialog ofd = new OpenFileDialog();
+                ofd.Title = "Select File";
+                ofd.Filter = "bin files (*.bin)|*.bin|All files (*.*)|*.*";
+                ofd.FilterIndex = 1;
+                ofd.RestoreDirectory = true;
 
-                if (opfdGA.ShowDialog() != DialogResult.OK)
+                if (ofd.ShowDialog() != DialogResult.OK)
                 {
                     return;
                 }
 
                 // The list and config change only when a different path is picked. The version is
                 // re-read either way, so picking the same file again refreshes both labels.
-                if (cboLocation.Text != opfdGA.FileName)
+                if (cboLocation.Text != ofd.FileName)
                 {
                     cboLocation.Items.Clear();
 
-                    cboLocation.Items.Insert(0, opfdGA.FileName);
+                    cboLocation.Items.Insert(0, ofd.FileName);
                     cboLocation.SelectedIndex = 0;
                     SaveConfig();
                 }

@@ -21,12 +21,12 @@ namespace renraZo.FunRegConfig
             try
             {
                 CfgRegConfig config = CfgRegConfig.Load();
-                WelveVan.FilesLoaction_AdjustUI(config.ProfileList.FilePaths, this.cboProfile);
-                WelveVan.FilesLoaction_AdjustUI(config.ImageList.FilePaths, this.cboImage);
+                WelveVan.FilesLocation_AdjustUI(config.ProfileList.FilePaths, this.cboProfile);
+                WelveVan.FilesLocation_AdjustUI(config.ImageList.FilePaths, this.cboImage);
 
-                WelveVan.FilesLoaction_AdjustUI(config.CP1_FileList.FilePaths, this.cboBox_Profile1);
-                WelveVan.FilesLoaction_AdjustUI(config.CP2_FileList.FilePaths, this.cboBox_Profile2);
-                WelveVan.FilesLoaction_AdjustUI(config.Report_FileList.FilePaths, this.cboBox_Report);
+                WelveVan.FilesLocation_AdjustUI(config.CP1_FileList.FilePaths, this.cboBox_Profile1);
+                WelveVan.FilesLocation_AdjustUI(config.CP2_FileList.FilePaths, this.cboBox_Profile2);
+                WelveVan.FilesLocation_AdjustUI(config.Report_FileList.FilePaths, this.cboBox_Report);
             }
             catch (Exception ex)
             {
@@ -47,7 +47,7 @@ namespace renraZo.FunRegConfig
             LoadConfig();
         }
 
-        #region --> Uuser Interface
+        #region --> User Interface
 
         private void btnProfileBrowse_Click(object sender, EventArgs e)
         {
@@ -76,7 +76,7 @@ namespace renraZo.FunRegConfig
                 // Stored settings are reloaded so that only the profile list is replaced before
                 // Save.
                 CfgRegConfig regConfig = CfgRegConfig.Load();
-                WelveVan.FilesLoaction_SaveConfig(regConfig.ProfileList.FilePaths, cboProfile);
+                WelveVan.FilesLocation_SaveConfig(regConfig.ProfileList.FilePaths, cboProfile);
                 regConfig.Save();
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace renraZo.FunRegConfig
                 // Stored settings are reloaded so that only the image list is replaced before
                 // Save.
                 CfgRegConfig regConfig = CfgRegConfig.Load();
-                WelveVan.FilesLoaction_SaveConfig(regConfig.ImageList.FilePaths, cboImage);
+                WelveVan.FilesLocation_SaveConfig(regConfig.ImageList.FilePaths, cboImage);
                 regConfig.Save();
             }
             catch (Exception ex)
@@ -210,7 +210,7 @@ namespace renraZo.FunRegConfig
 
             // The path list is changed only in memory here. It reaches storage only through a Save
             // call below, so a profile rejected by CheckProfile leaves the stored list as it was.
-            WelveVan.FilesLoaction_SaveConfig(regConfig.ProfileList.FilePaths, cboProfile);
+            WelveVan.FilesLocation_SaveConfig(regConfig.ProfileList.FilePaths, cboProfile);
             file_Profile = cboProfile.Text.Trim();
 
             if (!RegConfigUtil.CheckProfile(file_Profile))
@@ -228,7 +228,7 @@ namespace renraZo.FunRegConfig
                     return;
                 }
 
-                WelveVan.FilesLoaction_SaveConfig(regConfig.ImageList.FilePaths, cboImage);
+                WelveVan.FilesLocation_SaveConfig(regConfig.ImageList.FilePaths, cboImage);
             }
 
             if (rdoBtnImport.Checked)
@@ -327,20 +327,20 @@ namespace renraZo.FunRegConfig
             try
             {
                 // Only a target path is chosen here; no report file is written.
-                SaveFileDialog ofd = new SaveFileDialog();
-                ofd.Title = "Select Location";
-                ofd.Filter = "pdf files (*.pdf)|*.pdf|All files (*.*)|*.*";
-                ofd.FilterIndex = 1;
-                ofd.RestoreDirectory = true;
+                SaveFileDialog sfd = new SaveFileDialog();
+                sfd.Title = "Select Location";
+                sfd.Filter = "pdf files (*.pdf)|*.pdf|All files (*.*)|*.*";
+                sfd.FilterIndex = 1;
+                sfd.RestoreDirectory = true;
 
-                if (DialogResult.OK != ofd.ShowDialog())
+                if (DialogResult.OK != sfd.ShowDialog())
                 {
                     return;
                 }
 
-                if (!cboBox_Report.Text.Equals(ofd.FileName))
+                if (!cboBox_Report.Text.Equals(sfd.FileName))
                 {
-                    this.cboBox_Report.Items.Insert(0, ofd.FileName);
+                    this.cboBox_Report.Items.Insert(0, sfd.FileName);
                     this.cboBox_Report.SelectedIndex = 0;
                 }
             }

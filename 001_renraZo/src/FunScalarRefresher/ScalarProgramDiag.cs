@@ -23,7 +23,7 @@ namespace renraZo.FunScalarRefresher
         /// Milliseconds of timer ticks so far; AdjustValue uses it as the elapsed time behind the
         /// reported percentage.
         /// </summary>
-        private int nElpasedTime = 1;
+        private int nElapsedTime = 1;
 
         bool bSelectFile = false;
         string strFileName = "";
@@ -155,7 +155,7 @@ namespace renraZo.FunScalarRefresher
         private void StartProgressBar()
         {
             // Starts at one 100 ms tick so the first interval estimate has a nonzero elapsed time.
-            nElpasedTime = 100;
+            nElapsedTime = 100;
             timer1.Interval = 100;
             timer1.Enabled = true;
         }
@@ -175,7 +175,7 @@ namespace renraZo.FunScalarRefresher
                     // spreads it over the bar steps left. The first division is integer. Example:
                     // nValue 25, 1000 ms elapsed, bar at 40: 75*1000/25 = 3000, then 3000/60 = 50
                     // ms per tick. An nValue of 0 throws, and the catch logs it.
-                    float r1 = (100 - nValue) * nElpasedTime / nValue;
+                    float r1 = (100 - nValue) * nElapsedTime / nValue;
 
                     float r2 = r1 / (100 - (float)progressBarEx1.Value);
 
@@ -210,7 +210,7 @@ namespace renraZo.FunScalarRefresher
                 if (progressBarEx1.Value == 99)
                     timer1.Enabled = false;
 
-                nElpasedTime += timer1.Interval;
+                nElapsedTime += timer1.Interval;
 
              }catch(Exception ee)
             {

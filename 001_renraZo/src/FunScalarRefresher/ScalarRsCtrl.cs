@@ -119,7 +119,7 @@ namespace renraZo.FunScalarRefresher
                 cboBoxBankStart.SelectedIndex = cfg.RefresherConfig.DumpBankStart;
                 cboBoxBankEnd.SelectedIndex = cfg.RefresherConfig.DumpBankEnd;
 
-                WelveVan.FilesLoaction_AdjustUI(cfg.RefresherConfig.FilePaths, cboLocation);
+                WelveVan.FilesLocation_AdjustUI(cfg.RefresherConfig.FilePaths, cboLocation);
                 
                 ScalarRsUtil.LoadFile(cboLocation.Text);
             }
@@ -161,12 +161,12 @@ namespace renraZo.FunScalarRefresher
                 cfg.RefresherConfig.DumpBankStart = cboBoxBankStart.SelectedIndex;
                 cfg.RefresherConfig.DumpBankEnd = cboBoxBankEnd.SelectedIndex;
 
-                WelveVan.FilesLoaction_SaveConfig(cfg.RefresherConfig.FilePaths, cboLocation);
+                WelveVan.FilesLocation_SaveConfig(cfg.RefresherConfig.FilePaths, cboLocation);
 
                 cfg.Save();
                 // This runs after Save so the location list is rebuilt from the path list that was
                 // actually stored.
-                WelveVan.FilesLoaction_AdjustUI(cfg.RefresherConfig.FilePaths, cboLocation);
+                WelveVan.FilesLocation_AdjustUI(cfg.RefresherConfig.FilePaths, cboLocation);
                 return true;
             }
             catch (Exception ex)

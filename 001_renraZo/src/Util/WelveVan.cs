@@ -38,7 +38,7 @@ namespace renraZo.Util
         /// <summary>
         /// Fills the combo with the saved paths and selects the newest.
         /// </summary>
-        public static void FilesLoaction_AdjustUI(List<FilePath> filePaths, ComboBox cbo)
+        public static void FilesLocation_AdjustUI(List<FilePath> filePaths, ComboBox cbo)
         {
             cbo.Items.Clear();
             if (filePaths == null)
@@ -52,7 +52,7 @@ namespace renraZo.Util
         /// <summary>
         /// Stores the combo's text first, then its other items, each once.
         /// </summary>
-        public static void FilesLoaction_SaveConfig(List<FilePath> filePaths, ComboBox cbo)
+        public static void FilesLocation_SaveConfig(List<FilePath> filePaths, ComboBox cbo)
         {
             List<string> paths = new List<string>();
             paths.Add(cbo.Text);
