@@ -235,7 +235,7 @@ namespace renraZo.FunDpRefresher
             {
                 // The write length is truncated to a byte, so nCnt must stay at 255 or below. In
                 // practice it is 1 or MaxTranBuf.
-                if (!renraZo.FunIsp.IspUtil.RegisterWrite("Set SR_WR_LEN Failed.", ref DpRsEngine.strErr, Page_SR, Adr_SR_WR_LEN, (byte)((int)nCnt))) return false;
+                if (!renraZo.FunIsp.IspUtil.RegisterWrite("Set SR_WR_LEN Failed.", ref DpRsEngine.strErr, Page_SR, Adr_SR_WR_LEN, (byte)nCnt)) return false;
                 if ((bSrCfgWrite & SR_TRAN_MultiCmdWr_Msk) == 0)
                 {
                     if (!renraZo.FunIsp.IspUtil.RegisterWR(true, "Write SR_TRAN_BUF Failed.", ref DpRsEngine.strErr, Page_SR, Adr_SR_TRAN_BUF, (2 + nCnt), bData_WBuf)) return false;
@@ -316,7 +316,7 @@ namespace renraZo.FunDpRefresher
                 if (!I2C_Cmd(false, 1)) return false;
                 // This relies on the caller having staged a read with CmdR in the same expression.
                 // Every retry re-sends that staged request.
-                if ((byte)((byte)(bData_RBuf[0] & bMask)) == bValue) return true;
+                if ((bData_RBuf[0] & bMask) == bValue) return true;
                 System.Threading.Thread.Sleep(1);
                 nCnt--;
             }
@@ -633,7 +633,7 @@ namespace renraZo.FunDpRefresher
                         // The data lands at index 2, after the adr/cmd header that CmdW writes
                         // into indexes 0 and 1.
                         fStream.Read(bData_WBuf, 2, MaxTranBuf);
-                        if (!I2C_Cmd(CmdW(page7_address, (byte)(nCnt2)), MaxTranBuf)) return false;
+                        if (!I2C_Cmd(CmdW(page7_address, (byte)nCnt2), MaxTranBuf)) return false;
                     }
                 }
             }
@@ -786,7 +786,7 @@ namespace renraZo.FunDpRefresher
                         for (int nCnt2 = 0; nCnt2 < 256; nCnt2 += (int)u32Count)
                         {
                             nfReadTmp = fStream.Read(bData_WBuf, 2, (int)u32Count);
-                            if (!I2C_Cmd(CmdW(page7_address, (byte)(nCnt2)), nfReadTmp)) return false;
+                            if (!I2C_Cmd(CmdW(page7_address, (byte)nCnt2), nfReadTmp)) return false;
                             u32Addr3 += (uint)nfReadTmp;
                             // Finishing is detected only by an exact match on uiLen. A short file
                             // read returns fewer bytes, so the count may never match uiLen and the

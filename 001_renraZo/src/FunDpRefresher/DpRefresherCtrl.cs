@@ -60,7 +60,7 @@ namespace renraZo.FunDpRefresher
                     ShowVerDiag.ShowVersionA();
                     ShowVerDiag.DumpEdid();
                 }
-                else if (String.Compare(DpRefresherCtrl.args[0].ToUpper(), "/DP-V", true) == 0)
+                else if (String.Compare(DpRefresherCtrl.args[0], "/DP-V", true) == 0)
                 {
                     // Both flags are cleared first, so only the -V:DP or -V:HDMI switches after
                     // the first one turn them on. Other switches are ignored, and both flags may

@@ -104,10 +104,10 @@ namespace renraZo.FunDpRefresher
                             dpEraseInfo[0].u32Addr = Addr_Header;
                             dpEraseInfo[1].bIs4K = false;
                             // 64 KB blocks: 262144 / 1024 / 64 = 4 blocks.
-                            dpEraseInfo[1].nCount = (UInt32)((Size_App / 1024) / 64);
+                            dpEraseInfo[1].nCount = Size_App / 1024 / 64;
                             dpEraseInfo[1].u32Addr = Addr_App;
                             // Check File Size
-                            if (u64FileSize < (UInt64)(Addr_App + Size_App))
+                            if (u64FileSize < Addr_App + Size_App)
                             {
                                 DpRsEngine.strErr = "File Size Error.";
                                 return false;
@@ -122,10 +122,10 @@ namespace renraZo.FunDpRefresher
                             dpEraseInfo[1].bIs4K = false;
                             // (262144 + 524288) / 1024 / 64 = 12 blocks covering App and OSD
                             // together.
-                            dpEraseInfo[1].nCount = (UInt32)((Size_App + Size_Osd) / 1024 / 64);
+                            dpEraseInfo[1].nCount = (Size_App + Size_Osd) / 1024 / 64;
                             dpEraseInfo[1].u32Addr = Addr_App;
                             // Check File Size
-                            if (u64FileSize < (UInt64)(Addr_App + Size_App + Size_Osd))
+                            if (u64FileSize < Addr_App + Size_App + Size_Osd)
                             {
                                 DpRsEngine.strErr = "File Size Error.";
                                 return false;
@@ -155,7 +155,7 @@ namespace renraZo.FunDpRefresher
                             dpEraseInfo[0].nCount = uUserDefine_SizeAdjust / 1024 / 4;
                             dpEraseInfo[0].u32Addr = uUserDefine_Offset;
                             // Check File Size
-                            if (u64FileSize > (UInt64)uUserDefine_Size)
+                            if (u64FileSize > uUserDefine_Size)
                             {
                                 DpRsEngine.strErr = string.Format("File Size > {0} KB.", uUserDefine_Size / 1024);
                                 return false;

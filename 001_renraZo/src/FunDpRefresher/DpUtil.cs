@@ -116,9 +116,9 @@ namespace renraZo.FunDpRefresher
                 // A failure leaves 1, also when an earlier run in this process set 0.
                 Environment.ExitCode = 1;
 
-                // ToUpper is redundant with the case-insensitive compare; the first matching
-                // switch decides the action and the EDID target.
-                if (string.Compare(DpRefresherCtrl.args[0].ToUpper(), "/DP-S-P", true) == 0)
+                // The switch is compared without case; the first match decides the action and the
+                // EDID target.
+                if (string.Compare(DpRefresherCtrl.args[0], "/DP-S-P", true) == 0)
                 {
                     if (GetConfig(true) == false)
                     {
@@ -127,7 +127,7 @@ namespace renraZo.FunDpRefresher
                     DpRsEngine.opInfo.action = DpCfgActionType.Program;
 
                 }
-                else if (string.Compare(DpRefresherCtrl.args[0].ToUpper(), "/DP-S-D", true) == 0)
+                else if (string.Compare(DpRefresherCtrl.args[0], "/DP-S-D", true) == 0)
                 {
                     if (GetConfig(true) == false)
                     {
@@ -135,7 +135,7 @@ namespace renraZo.FunDpRefresher
                     }
                     DpRsEngine.opInfo.action = DpCfgActionType.Dump;
                 }
-                else if (string.Compare(DpRefresherCtrl.args[0].ToUpper(), "/DP-HDMI-P", true) == 0)
+                else if (string.Compare(DpRefresherCtrl.args[0], "/DP-HDMI-P", true) == 0)
                 {
                     if (GetConfig(false) == false)
                     {
@@ -144,7 +144,7 @@ namespace renraZo.FunDpRefresher
                     DpRsEngine.opInfo.action = DpCfgActionType.Program;
                     DpRsEngine.opInfo.edidSel = DpCfgEdidSel.HDMI_DVI_EDID;
                 }
-                else if (string.Compare(DpRefresherCtrl.args[0].ToUpper(), "/DP-HDMI-D", true) == 0)
+                else if (string.Compare(DpRefresherCtrl.args[0], "/DP-HDMI-D", true) == 0)
                 {
                     if (GetConfig(false) == false)
                     {
@@ -155,7 +155,7 @@ namespace renraZo.FunDpRefresher
                     // The HDMI and DP EDID dumps replace the configured EDID length with 1.
                     DpRsEngine.opInfo.nEdidLen = 1;
                 }
-                else if (string.Compare(DpRefresherCtrl.args[0].ToUpper(), "/DP-DP-P", true) == 0)
+                else if (string.Compare(DpRefresherCtrl.args[0], "/DP-DP-P", true) == 0)
                 {
                     if (GetConfig(false) == false)
                     {
@@ -165,7 +165,7 @@ namespace renraZo.FunDpRefresher
                     DpRsEngine.opInfo.edidSel = DpCfgEdidSel.DP_EDID;
 
                 }
-                else if (string.Compare(DpRefresherCtrl.args[0].ToUpper(), "/DP-DP-D", true) == 0)
+                else if (string.Compare(DpRefresherCtrl.args[0], "/DP-DP-D", true) == 0)
                 {
                     if (GetConfig(false) == false)
                     {

@@ -159,7 +159,7 @@ namespace renraZo.FunIsp
 
             int nLen = (int)inStream.Length;
             byte[] lpBuf = new byte[nLen];
-            if (nLen != inStream.Read(lpBuf, 0, (int)nLen))
+            if (nLen != inStream.Read(lpBuf, 0, nLen))
             {
                 inStream.Close();
                 FMain.InvokeShowMessage(string.Format("Load {0} Image failed", strImageType), MessageBoxIcon.Hand);
@@ -225,7 +225,7 @@ namespace renraZo.FunIsp
 
                 // save isp image
                 FMain.InvokeUpdateHistory("Add ISP");
-                outStream.Write(buff, 0, (int)buff.Length);
+                outStream.Write(buff, 0, buff.Length);
 
                 // fill with 0xff 
                 nFillLen = nIspCodeSize - buff.Length;
@@ -235,7 +235,7 @@ namespace renraZo.FunIsp
 
                     for (int i = 0; i < nFillLen; i++)
                     {
-                        outStream.WriteByte((byte)0xff);
+                        outStream.WriteByte(0xff);
                     }
                 }
 
@@ -251,7 +251,7 @@ namespace renraZo.FunIsp
                 // laid out from address 0. With a 40960-byte file and nIspCodeSize 4096, 36864
                 // bytes are written. A file shorter than nIspCodeSize gives a negative count,
                 // which throws and is reported as a failed merge.
-                outStream.Write(buff, nIspCodeSize, (int)(buff.Length - nIspCodeSize));
+                outStream.Write(buff, nIspCodeSize, buff.Length - nIspCodeSize);
 
                 // This brings the output to exactly nCodeSize bytes. With nCodeSize 65536,
                 // nIspCodeSize 4096 and a 40960-byte file: 4096 + 36864 + 24576 padding = 65536.
@@ -260,9 +260,9 @@ namespace renraZo.FunIsp
                 {
                     FMain.InvokeUpdateHistory(string.Format("Pad 0xFF ({0} bytes)", nFillLen));
 
-                    for (int i = 0; i < (int)(nCodeSize - buff.Length); i++)
+                    for (int i = 0; i < nFillLen; i++)
                     {
-                        outStream.WriteByte((byte)0xff);
+                        outStream.WriteByte(0xff);
                     }
                 }
 
@@ -273,16 +273,16 @@ namespace renraZo.FunIsp
                     FMain.InvokeUpdateHistory("Duplicate UserMode");
                     // The second copy repeats the same bytes and padding, adding nCodeSize -
                     // nIspCodeSize bytes (61440 in the example above).
-                    outStream.Write(buff, nIspCodeSize, (int)(buff.Length - nIspCodeSize));
+                    outStream.Write(buff, nIspCodeSize, buff.Length - nIspCodeSize);
 
                     nFillLen = nCodeSize - buff.Length;
                     if (nFillLen > 0)
                     {
                         FMain.InvokeUpdateHistory(string.Format("Pad 0xFF ({0} bytes)", nFillLen));
 
-                        for (int i = 0; i < (int)(nCodeSize - buff.Length); i++)
+                        for (int i = 0; i < nFillLen; i++)
                         {
-                            outStream.WriteByte((byte)0xff);
+                            outStream.WriteByte(0xff);
                         }
                     }
                 }

@@ -293,7 +293,7 @@ namespace renraZo.FunIsp
                 if (0 == i)
                     cboCodeOffset.Items.Add("0");
                 else if (i < 1024)
-                    cboCodeOffset.Items.Add((i).ToString() + "K");
+                    cboCodeOffset.Items.Add(i.ToString() + "K");
                 else if (0 == i % 1024)
                     cboCodeOffset.Items.Add((i / 1024).ToString() + "M");
                 else
@@ -387,7 +387,7 @@ namespace renraZo.FunIsp
             config.OpConfig.UpdateFlashStatusRegisterFinal = chkBox_StatusRegFinal.Checked;
 
             // Rebuilt from zero each time, so a bit set to "0" is cleared.
-            config.OpConfig.FlashStatus = (byte)0;
+            config.OpConfig.FlashStatus = 0;
             if (1 == cboBox_Sts7.SelectedIndex) config.OpConfig.FlashStatus |= MideroConverter.MaskBit_Byte(7);
             if (1 == cboBox_Sts6.SelectedIndex) config.OpConfig.FlashStatus |= MideroConverter.MaskBit_Byte(6);
             if (1 == cboBox_Sts5.SelectedIndex) config.OpConfig.FlashStatus |= MideroConverter.MaskBit_Byte(5);

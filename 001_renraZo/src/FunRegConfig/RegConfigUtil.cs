@@ -387,7 +387,7 @@ namespace renraZo.FunRegConfig
             catch(Exception ex)
             {
                 log.Error(ex);
-                strEvent = "Check Profile failed. " + ex.Message.ToString();
+                strEvent = "Check Profile failed. " + ex.Message;
                 Console.WriteLine(strEvent);
                 FMain.InvokeShowMessage(strEvent, MessageBoxIcon.Error);
                 return false;
@@ -595,7 +595,7 @@ namespace renraZo.FunRegConfig
             catch(Exception ex)
             {
                 log.Error(ex);
-                strEvent = "Operation failed. " + ex.Message.ToString();
+                strEvent = "Operation failed. " + ex.Message;
                 Console.WriteLine(strEvent);
                 FMain.InvokeShowMessage(strEvent, MessageBoxIcon.Error);
                 return false;

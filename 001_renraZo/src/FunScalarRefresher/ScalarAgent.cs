@@ -433,7 +433,7 @@ namespace renraZo.FunScalarRefresher
                     for (int i = 0; i < 0x100; i++)
                     {
                         iPos = (j * 0x100) + i;
-                        bDataWrite[0] = (byte)ScalarRsUtil.progDataList[nBank].Data[iPos];
+                        bDataWrite[0] = ScalarRsUtil.progDataList[nBank].Data[iPos];
                         if (!Cmd_WriteByte("Program Data Port (70)", 0x70)) return false;
                     }
                 }
@@ -899,7 +899,7 @@ namespace renraZo.FunScalarRefresher
             while (g_WaitDataCnt-- != 0)
             {
                 if (!Cmd_ReadByte(strDesc, bCmd)) return false;
-                if ((byte)(bDataRead[0] & bMask) == bValue) return true;
+                if ((bDataRead[0] & bMask) == bValue) return true;
                 System.Threading.Thread.Sleep(1);
             }
 

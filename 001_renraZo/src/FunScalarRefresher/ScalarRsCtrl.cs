@@ -296,8 +296,7 @@ namespace renraZo.FunScalarRefresher
 
             try
             {
-                DateTime dt = DateTime.ParseExact(ScalarRsUtil.fileVer.strDate, "yyyyMMdd", null);
-                dt.ToString();
+                DateTime.ParseExact(ScalarRsUtil.fileVer.strDate, "yyyyMMdd", null);
             }
             catch (Exception)
             {

@@ -95,7 +95,6 @@ namespace renraZo.Util
 
                 iData.SetData(input.ToUpper());
 
-                string sout = Text.Substring(0, SelectionStart) + iData.GetData(format).ToString() + Text.Substring(SelectionStart + SelectionLength);
                 Clipboard.SetDataObject(input.ToUpper());
             }
             return base.ProcessCmdKey(ref msg, keyData);
