@@ -37,8 +37,8 @@ namespace renraZo.FunDpRefresher
         //Offset
         private const byte Fw_Version_Address = 0;
         /// <summary>
-        /// The DDC-SRAM byte offset where the EDID version read starts. Do_EDID uses 16 directly
-        /// rather than this constant, reads offsets 16 through 19, and keeps only 16 and 17.
+        /// The DDC-SRAM byte offset where the EDID version read starts. Do_EDID reads offsets 16
+        /// through 19 and keeps only 16 and 17.
         /// </summary>
         private const byte Edid_Version_Address = 16;
         //Private SR, page index
@@ -51,8 +51,7 @@ namespace renraZo.FunDpRefresher
         private const byte Adr_SR_RD_LEN = 0x13;
         private const byte Adr_SR_TRAN_BUF = 0x14;
         /// <summary>
-        /// Do_EDID writes register 0x97 as a literal in Initial. Its bit 7 selects the path and
-        /// bits 6..4 select the clock.
+        /// Written by Initial. Its bit 7 selects the path and bits 6..4 select the clock.
         /// </summary>
         private const byte Adr_SR_TRAN_PATH = 0x97;
         //bit mapping
@@ -96,7 +95,7 @@ namespace renraZo.FunDpRefresher
         /// Sized for the larger of the two controller version lengths, 32 bytes. The 6681 fills
         /// only the first 16.
         /// </summary>
-        public byte[] bDataVer_SIO = new byte[32];
+        public byte[] bDataVer_SIO = new byte[VerLen_SIO];
         public byte[] bDataVer_Scaler = new byte[VerLen_Scaler];
         public byte[] bDataVer_DP = new byte[VerLen_DP];
         public byte[] bDataVer_HDMI = new byte[VerLen_HDMI];
@@ -196,7 +195,7 @@ namespace renraZo.FunDpRefresher
             {
                 Page_SR = 0x09;
             }
-            if (!renraZo.FunIsp.IspUtil.RegisterWrite("Set Path/Clock Failed.", ref DpRsEngine.strErr, Page_SR, 0x97, bData)) return false;
+            if (!renraZo.FunIsp.IspUtil.RegisterWrite("Set Path/Clock Failed.", ref DpRsEngine.strErr, Page_SR, Adr_SR_TRAN_PATH, bData)) return false;
             log.Info("Initial Ok");
             return true;
         }
@@ -228,7 +227,7 @@ namespace renraZo.FunDpRefresher
         /// </summary>
         public bool I2C_Cmd_Sub(bool bIsWrite, int nCnt)
         {
-            if (!renraZo.FunIsp.IspUtil.Register_WaitData("Check TRAN_REQ", ref DpRsEngine.strErr, Page_SR, 0x00, SR_TRAN_Req_Msk, 0x00, 100)) return false;
+            if (!renraZo.FunIsp.IspUtil.Register_WaitData("Check TRAN_REQ", ref DpRsEngine.strErr, Page_SR, Adr_SR_STS, SR_TRAN_Req_Msk, 0x00, 100)) return false;
 
             if (!renraZo.FunIsp.IspUtil.RegisterWrite("Clear SR_LST_ERR Failed.", ref DpRsEngine.strErr, Page_SR, Adr_SR_LST_ERR, 0x00)) return false;
             if (bIsWrite)
@@ -1134,7 +1133,7 @@ namespace renraZo.FunDpRefresher
             }
             //Do read or verify action
             int nCnt2 = 0;
-            if (DpRsEngine.opInfo.bShowVersion) nCnt2 = 16;
+            if (DpRsEngine.opInfo.bShowVersion) nCnt2 = Edid_Version_Address;
             for (; nCnt2 < nEdidLen; nCnt2++)
             {
                 FMain.InvokeSetStatusLabel(1, String.Format("Read Data: {0}", nCnt2));
@@ -1198,8 +1197,8 @@ namespace renraZo.FunDpRefresher
                     if (DpRsEngine.opInfo.edidSel == DpCfgEdidSel.DP_EDID) _bTmp = bDataVer_DP;
                     else if (DpRsEngine.opInfo.edidSel == DpCfgEdidSel.HDMI_DVI_EDID) _bTmp = bDataVer_HDMI;
 
-                    if (nCnt2 == 16) _bTmp[0] = bData_RBuf[0];
-                    else if (nCnt2 == 17) _bTmp[1] = bData_RBuf[0];
+                    if (nCnt2 == Edid_Version_Address) _bTmp[0] = bData_RBuf[0];
+                    else if (nCnt2 == Edid_Version_Address + 1) _bTmp[1] = bData_RBuf[0];
                 }
             }
 
