@@ -30,7 +30,7 @@ namespace renraZo
 		public const int CheckInputData3 = 106;
 		public const int CheckInputData4 = 107;
 		public const int CheckInputData5 = 108;
-		public const int ExitCode_CheckInputData6 = 109;
+		public const int CheckInputData6 = 109;
 		public const int CheckInputData_PartialData1 = 110;
 		public const int CheckInputData_PartialData2 = 111;
 		public const int CheckInputData_PartialData3 = 112;

@@ -169,11 +169,11 @@ namespace renraZo.FunDpRefresher
                 // dpSetting1 own, so other stored settings are kept.
                 CfgDpRefresher dp = CfgDpRefresher.Load();
 
-                dp.DpCfg.IoChip = (DpCfgIoChip)EnumUitl.GetEnumObj(typeof(DpCfgIoChip), tsCboBoxeSIO.Text);
+                dp.DpCfg.IoChip = (DpCfgIoChip)EnumUtil.GetEnumObj(typeof(DpCfgIoChip), tsCboBoxeSIO.Text);
                 dp.DpCfg.Page = tsCboBoxPage.SelectedIndex;
-                dp.DpCfg.ChipSel = (DpCfgChipSel)EnumUitl.GetEnumObj(typeof(DpCfgChipSel), tsCboBoxChip.Text);
-                dp.DpCfg.SmbPath = (DpCfgSmbPath)EnumUitl.GetEnumObj(typeof(DpCfgSmbPath), tsCboBoxPath.Text);
-                dp.DpCfg.SmbClock = (DpCfgSmbClock)EnumUitl.GetEnumObj(typeof(DpCfgSmbClock), tsCboBoxClock.Text);
+                dp.DpCfg.ChipSel = (DpCfgChipSel)EnumUtil.GetEnumObj(typeof(DpCfgChipSel), tsCboBoxChip.Text);
+                dp.DpCfg.SmbPath = (DpCfgSmbPath)EnumUtil.GetEnumObj(typeof(DpCfgSmbPath), tsCboBoxPath.Text);
+                dp.DpCfg.SmbClock = (DpCfgSmbClock)EnumUtil.GetEnumObj(typeof(DpCfgSmbClock), tsCboBoxClock.Text);
                 dpSetting1.SaveConfig(dp);
                 dp.Save();
                 return true;
@@ -256,10 +256,10 @@ namespace renraZo.FunDpRefresher
                 DpRefresherCtrl.instance.SafeInvoke(() =>
                 {
                     // Copies the current selections into the engine's operation info.
-                    DpRsEngine.opInfo.ioChip = (DpCfgIoChip)EnumUitl.GetEnumObj(typeof(DpCfgIoChip), instance.tsCboBoxeSIO.Text);
+                    DpRsEngine.opInfo.ioChip = (DpCfgIoChip)EnumUtil.GetEnumObj(typeof(DpCfgIoChip), instance.tsCboBoxeSIO.Text);
                     DpRsEngine.opInfo.pageSelect = instance.tsCboBoxPage.SelectedIndex;
-                    DpRsEngine.opInfo.pathSel = (DpCfgSmbPath)EnumUitl.GetEnumObj(typeof(DpCfgSmbPath), instance.tsCboBoxPath.Text);
-                    DpRsEngine.opInfo.clkSel = (DpCfgSmbClock)EnumUitl.GetEnumObj(typeof(DpCfgSmbClock), instance.tsCboBoxClock.Text);
+                    DpRsEngine.opInfo.pathSel = (DpCfgSmbPath)EnumUtil.GetEnumObj(typeof(DpCfgSmbPath), instance.tsCboBoxPath.Text);
+                    DpRsEngine.opInfo.clkSel = (DpCfgSmbClock)EnumUtil.GetEnumObj(typeof(DpCfgSmbClock), instance.tsCboBoxClock.Text);
                     // The chip is always DP701 here, whatever the Chip combo shows.
                     DpRsEngine.opInfo.chipSel = DpCfgChipSel.DP701;
                 });

@@ -127,12 +127,12 @@ namespace renraZo.FunDpRefresher
             // Any state other than the 1X button checked is stored as 9X.
             if (rdoBtnAdr1X.Checked) dpConfig.DpCfg.AddrSelect = DpCfgAddrSelect.Addr_1X; else dpConfig.DpCfg.AddrSelect = DpCfgAddrSelect.Addr_9X;
             if (rdoBtnProgram.Checked) dpConfig.DpCfg.ActionType = DpCfgActionType.Program; else dpConfig.DpCfg.ActionType = DpCfgActionType.Dump;
-            dpConfig.DpCfg.ImageType = (DpCfgImageType)(EnumUitl.GetEnumObj(typeof(DpCfgImageType), cboImage.Text));
+            dpConfig.DpCfg.ImageType = (DpCfgImageType)(EnumUtil.GetEnumObj(typeof(DpCfgImageType), cboImage.Text));
             // int.Parse throws on empty or non-numeric text. This runs from every change handler,
             // so clearing a number box raises here.
             dpConfig.DpCfg.UserDefine_Offset = int.Parse(numEditOffset.Text);
             dpConfig.DpCfg.UserDefine_Size = int.Parse(numEditSize.Text);
-            dpConfig.DpCfg.EdidSel = (DpCfgEdidSel)(EnumUitl.GetEnumObj(typeof(DpCfgEdidSel), cboEdidSel.Text));
+            dpConfig.DpCfg.EdidSel = (DpCfgEdidSel)(EnumUtil.GetEnumObj(typeof(DpCfgEdidSel), cboEdidSel.Text));
             dpConfig.DpCfg.EdidLen = cboEdidLen.SelectedIndex;
 
             WelveVan.FilesLocation_SaveConfig(dpConfig.FT_Scaler.FilePaths, cboLocationScaler);
@@ -202,7 +202,7 @@ namespace renraZo.FunDpRefresher
                 if (DpRsEngine.opInfo.bScalerFW)
                 {
                     DpRsEngine.opInfo.fileName = cboLocationScaler.Text.Trim();
-                    DpRsEngine.opInfo.imageType = (DpCfgImageType)(EnumUitl.GetEnumObj(typeof(DpCfgImageType), cboImage.Text));
+                    DpRsEngine.opInfo.imageType = (DpCfgImageType)(EnumUtil.GetEnumObj(typeof(DpCfgImageType), cboImage.Text));
                     uint uSize;
                     if (!uint.TryParse(numEditOffset.Text, out DpRsEngine.opInfo.uUserDefine_Offset) || !uint.TryParse(numEditSize.Text, out uSize))
                     {
@@ -217,7 +217,7 @@ namespace renraZo.FunDpRefresher
                 else
                 {
                     DpRsEngine.opInfo.fileName = cboLocationEdid.Text.Trim();
-                    DpRsEngine.opInfo.edidSel = (DpCfgEdidSel)(EnumUitl.GetEnumObj(typeof(DpCfgEdidSel), cboEdidSel.Text));
+                    DpRsEngine.opInfo.edidSel = (DpCfgEdidSel)(EnumUtil.GetEnumObj(typeof(DpCfgEdidSel), cboEdidSel.Text));
                 }
 
                 // The path is trimmed first, so a path of only spaces counts as no file selected.

@@ -208,7 +208,7 @@ namespace renraZo.FunIsp
             tsCboBoxChip.Text=config.ChipSel.ToDescription();
             
             // chipSel is parsed back from the combo text, so it matches what the combo shows.
-            IspAction.chipSel = (CfgIspChipSel)EnumUitl.GetEnumObj(typeof(CfgIspChipSel), tsCboBoxChip.Text);//ChipSelect inital
+            IspAction.chipSel = (CfgIspChipSel)EnumUtil.GetEnumObj(typeof(CfgIspChipSel), tsCboBoxChip.Text);//ChipSelect inital
 
             //cboBox Flash
             tsCboBoxFlash.Items.Clear();
@@ -371,7 +371,7 @@ namespace renraZo.FunIsp
         {
             CfgIsp config = CfgIsp.Load();
 
-            config.ChipSel = (CfgIspChipSel)EnumUitl.GetEnumObj(typeof(CfgIspChipSel), tsCboBoxChip.Text);
+            config.ChipSel = (CfgIspChipSel)EnumUtil.GetEnumObj(typeof(CfgIspChipSel), tsCboBoxChip.Text);
 
             config.FlashSel = tsCboBoxFlash.SelectedIndex;            
 
@@ -636,7 +636,7 @@ namespace renraZo.FunIsp
             if (false == bConfigOK)
                 return;
 
-            IspAction.chipSel = (CfgIspChipSel)EnumUitl.GetEnumObj(typeof(CfgIspChipSel), tsCboBoxChip.Text);
+            IspAction.chipSel = (CfgIspChipSel)EnumUtil.GetEnumObj(typeof(CfgIspChipSel), tsCboBoxChip.Text);
             SaveSelection();
         }
 

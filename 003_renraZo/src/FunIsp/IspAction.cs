@@ -82,7 +82,7 @@ namespace renraZo.FunIsp
             info.ispEndType = (IspEndTypeEnum)opConfig.IspEndType;
             info.bDupUserMode = opConfig.DuplicateUserMode;
             info.bIspSignatureProc = opConfig.IspSignatureProcess;
-            info.eraseUintSize = (EraseUnit)opConfig.EraseUnitSize;
+            info.eraseUnitSize = (EraseUnit)opConfig.EraseUnitSize;
             PrepareStatusRegister(opConfig);
 
             // Size 0 means the whole flash ("All").
@@ -384,7 +384,7 @@ namespace renraZo.FunIsp
         /// </summary>
         int ProgramCopy(byte[] fileData, int nFileOffset, int nAddr, int nSize, bool bFirst)
         {
-            int nUnit = (opInfo.eraseUintSize == EraseUnit.Erase_4K) ? 0x1000 : 0x10000;
+            int nUnit = (opInfo.eraseUnitSize == EraseUnit.Erase_4K) ? 0x1000 : 0x10000;
             int nStart = nAddr - nAddr % nUnit;
             int nEnd = Math.Min(snFlashSize, (nAddr + nSize + nUnit - 1) / nUnit * nUnit);
             int nErr;

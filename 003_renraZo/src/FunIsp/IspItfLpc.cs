@@ -229,17 +229,17 @@ namespace renraZo.FunIsp
                 else
                 {
 
-                    byte tmp0 = 0, tmp1 = 0, tmp2 = 0;
+                    byte bManufacturerID = 0, bDeviceID1 = 0, bDeviceID2 = 0;
                     addr = nAddr_Data;
-                    if (IspUtil.LpcGetReg(addr, ref tmp0))
+                    if (IspUtil.LpcGetReg(addr, ref bManufacturerID))
                     {
                         addr++;
-                        if (IspUtil.LpcGetReg(addr, ref tmp1))
+                        if (IspUtil.LpcGetReg(addr, ref bDeviceID1))
                         {
                             addr++;
-                            if (IspUtil.LpcGetReg(addr, ref tmp2))
+                            if (IspUtil.LpcGetReg(addr, ref bDeviceID2))
                             {
-                                IspAction.UiObj.InvokeUpdateFlashInfo(tmp0, tmp1, tmp2);
+                                IspAction.UiObj.InvokeUpdateFlashInfo(bManufacturerID, bDeviceID1, bDeviceID2);
                                 return true;
                             }
                         }

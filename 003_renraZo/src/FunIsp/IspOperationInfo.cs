@@ -26,7 +26,7 @@ namespace renraZo.FunIsp
         public byte bStatusRegInit;
         public byte bStatusRegFinal;
 
-        public EraseUnit eraseUintSize;
+        public EraseUnit eraseUnitSize;
 
         /// <summary>
         /// clone這個類別

@@ -917,17 +917,17 @@ namespace renraZo.FunIsp
         {
             String strIspInfo = "";
             String strIspHWID = "";
-            String strIspCustmoerID = "";
+            String strIspCustomerID = "";
             String strIspBuild = "";
-            String strIspVesion = "";
+            String strIspVersion = "";
 
             //Isp
             strIspHWID = String.Format("{0:X2}{1:X2}", imageData[File_Isp_HWID0], imageData[File_Isp_HWID1]);
-            strIspCustmoerID = String.Format("{0:X2}{1:X2}", imageData[File_Isp_CustomerID_0], imageData[File_Isp_CustomerID_1]);
+            strIspCustomerID = String.Format("{0:X2}{1:X2}", imageData[File_Isp_CustomerID_0], imageData[File_Isp_CustomerID_1]);
             strIspBuild = String.Format("{0}/{1:00}/{2:00}.{3:00}", 2000 + imageData[File_Isp_Build_Year], imageData[File_Isp_Build_Month], imageData[File_Isp_Build_Day], imageData[File_Isp_Build_Temp]);
-            strIspVesion = String.Format("{0:X2}{1:X2}", imageData[File_Isp_ISP_Version0], imageData[File_Isp_ISP_Version1]);
+            strIspVersion = String.Format("{0:X2}{1:X2}", imageData[File_Isp_ISP_Version0], imageData[File_Isp_ISP_Version1]);
 
-            strIspInfo = String.Format("ISP   HWID: {0}   CustomerID: {1}   Build: {2}   Version: {3}", strIspHWID, strIspCustmoerID, strIspBuild, strIspVesion);
+            strIspInfo = String.Format("ISP   HWID: {0}   CustomerID: {1}   Build: {2}   Version: {3}", strIspHWID, strIspCustomerID, strIspBuild, strIspVersion);
             return strIspInfo;
         }
 

@@ -29,17 +29,17 @@ namespace renraZo.Util
             var memInfo = type.GetMember(enumeration.ToString());
             if (memInfo != null && memInfo.Length > 0)
             {
-                var attibs = memInfo[0].GetCustomAttributes(typeof(EnumDescription), false);
-                if (attibs != null && attibs.Length > 0) return ((EnumDescription)attibs[0]).Text;
+                var attribs = memInfo[0].GetCustomAttributes(typeof(EnumDescription), false);
+                if (attribs != null && attribs.Length > 0) return ((EnumDescription)attribs[0]).Text;
             }
 
             return enumeration.ToString();
         }
     }
-    /*! \class EnumUitl EnumExtensions.cs
+    /*! \class EnumUtil EnumExtensions.cs
 	*  \brief Find the enum value of an EnumDescription
 	*/
-    public class EnumUitl
+    public class EnumUtil
     {
         public static Enum GetEnumObj(Type enumType, string strDesc)
         {

@@ -114,14 +114,14 @@ namespace renraZo.Util
 		    string retVal	= FormatHexString(strData);
             // N bytes take 3N-1 characters: two digits each plus a space between them. For N = 2
             // that is 5, as in "AB CD".
-            int nBits = (nMaxLen * 3) - 1;
-            if (retVal.Length <= nBits)
+            int nChars = (nMaxLen * 3) - 1;
+            if (retVal.Length <= nChars)
             {
                 return retVal;
             }
             else
             {
-                return retVal.Substring(0, nBits);
+                return retVal.Substring(0, nChars);
             }
 	    }
 	
