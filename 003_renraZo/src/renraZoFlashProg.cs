@@ -367,11 +367,11 @@ namespace renraZo
                     // "/dbase=64K" gives "64", and 64 * 1024 = 65536 bytes. A value that is no
                     // number, or too large, is an invalid argument, as with /ISP=.
                     string[] strTemp = args[p].ToUpper().Split('=');
-                    strTemp = strTemp[1].ToUpper().Split('K');
+                    strTemp = strTemp[1].Split('K');
 
                     try
                     {
-                        ispConfig.opConfig.PartialDatas.UserDefineOffset = Int16.Parse(strTemp[0]) * (1024);
+                        ispConfig.opConfig.PartialDatas.UserDefineOffset = Int16.Parse(strTemp[0]) * 1024;
                         ispConfig.opConfig.IdxType = 3;
                     }
                     catch (Exception e)
@@ -384,13 +384,13 @@ namespace renraZo
                 else if (args[p].ToUpper().StartsWith("/DATA="))
                 {
                     string[] strTemp = args[p].ToUpper().Split('=');
-                    strTemp = strTemp[1].ToUpper().Split('K');
+                    strTemp = strTemp[1].Split('K');
 
                     try
                     {
                         // Same parsing as /DBASE. For example, "/data=4K" gives a size of 4096
                         // bytes.
-                        ispConfig.opConfig.PartialDatas.UserDefineSize = Int16.Parse(strTemp[0]) * (1024);
+                        ispConfig.opConfig.PartialDatas.UserDefineSize = Int16.Parse(strTemp[0]) * 1024;
                         ispConfig.opConfig.IdxType = 3;
                     }
                     catch (Exception e)
@@ -422,7 +422,7 @@ namespace renraZo
 
                 // /V and /FCHK run immediately, inside the loop. Their output therefore appears
                 // before any program or dump action and reflects the chip state at that point.
-                if (String.Compare(args[p].ToUpper(), "/V", true) == 0)
+                if (String.Compare(args[p], "/V", true) == 0)
                 {
                     IspAction.chipSel = ispConfig.ChipSel;
                     string info = IspUtil.GetFirmwareInfo_FromLpc(ispConfig); Console.WriteLine(info);
@@ -432,7 +432,7 @@ namespace renraZo
                         Environment.ExitCode = 0;
                 }
 
-				if (String.Compare(args[p].ToUpper(), "/FCHK", true) == 0)
+				if (String.Compare(args[p], "/FCHK", true) == 0)
 				{
                     IspAction.chipSel = ispConfig.ChipSel;
                     string info = IspUtil.GetFrozenState(ispConfig); Console.WriteLine(info);
@@ -566,7 +566,7 @@ namespace renraZo
                 IspAction.ExecuteAction(fileName, 1);
                 IspAction.instance.IspProcess();
             }
-            else if (String.Compare(args[0].ToUpper(), "/V", true) == 0)
+            else if (String.Compare(args[0], "/V", true) == 0)
             {
                 IspAction.chipSel = CfgIsp.Load().ChipSel;
                 string info = IspUtil.GetFirmwareInfo_FromLpc(); 

@@ -109,7 +109,7 @@ namespace renraZo.FunIsp
         /// </summary>
         public static int GetCodeSize(CodeSizeEnum codeSize)
         {
-            return ((int)(0x10000+((int)codeSize)*0x8000));
+            return 0x10000 + (int)codeSize * 0x8000;
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace renraZo.FunIsp
                     if (cr20addr.Port == 0x4E)
                     {
                         IspAction.strErrDescription = "Read ChipID Failed (CR20).";
-                        Environment.ExitCode = 123;
+                        Environment.ExitCode = ErrCode.GetBaseAddress;
 
                         return false;
                     }
@@ -434,7 +434,7 @@ namespace renraZo.FunIsp
                     if (cr20addr.Port == 0x4E)
                     {
                         IspAction.strErrDescription = "Read ChipID Failed (CR20).";
-                        Environment.ExitCode = 123;
+                        Environment.ExitCode = ErrCode.GetBaseAddress;
 
                         return false;
                     }
@@ -487,7 +487,7 @@ namespace renraZo.FunIsp
                     if (cr20addr.Port == 0x4E)
                     {
                         IspAction.strErrDescription = "Read ChipID Failed (CR20).";
-                        Environment.ExitCode = 123;
+                        Environment.ExitCode = ErrCode.GetBaseAddress;
 
                         return false;
                     }
@@ -783,7 +783,6 @@ namespace renraZo.FunIsp
             // poll count. The register is always read at least once, even when it is 0. Because of
             // Sleep(1) and clock granularity, the number of polls is not fixed.
             Byte bData = 0x00;
-            int nNoMatchCntTotal = nWaitDataCnt;
 
             DateTime timeStart = DateTime.Now;
 
@@ -1171,8 +1170,6 @@ namespace renraZo.FunIsp
                 renraZoVer6683.strIspBuild = String.Format("{0}/{1:00}/{2:00}.{3:00}", 2000 + imageData[18], imageData[19], imageData[20], imageData[21]);
                 renraZoVer6683.strIspVersion = String.Format("{0:X2}{1:X2}", imageData[22], imageData[23]);
                 renraZoVer6683.strOemVersion = String.Format("{0} {1}", BitConverter.ToString(imageData, 24, 8), System.Text.Encoding.ASCII.GetString(imageData, 24, 8));
-                if(Environment.ExitCode != 0)
-                    Environment.ExitCode = Environment.ExitCode;
                 return String.Format("ROM  Version: {0}\nISP  Build: {1}  Version: {2}\n{3}\nOEM  Version: {4}", renraZoVer6683.strRomVersion, renraZoVer6683.strIspBuild, renraZoVer6683.strIspVersion, strIspInfo, renraZoVer6683.strOemVersion);
             }
             catch (Exception ex)
@@ -1264,7 +1261,7 @@ namespace renraZo.FunIsp
                 if (!DrvMyPortIO.R3_Read(paraR3, ref imageData[0]))
                 {
                     strIspInfo = "Status: Failed";
-                    Environment.ExitCode = 1;
+                    Environment.ExitCode = ErrCode.Err;
                     return strIspInfo;
                 }
 
@@ -1272,12 +1269,12 @@ namespace renraZo.FunIsp
                 if (FzMask == 1)
                 {
                     strIspInfo = "Status: FROZEN";
-                    Environment.ExitCode = 0;
+                    Environment.ExitCode = ErrCode.OK;
                 }
                 else if (FzMask == 0)
                 {
                     strIspInfo = "Status: UNPROTECTED";
-                    Environment.ExitCode = 2;
+                    Environment.ExitCode = ErrCode.FROZENCHK_UNPROTECTED;
                 }
                 return strIspInfo;
             }
