@@ -300,16 +300,16 @@ namespace renraZo.FunIsp
             // one more read at 0xF0 whose first 3 bytes are kept.
             int defMmioLength = ReportCH_LENGTH_OEM_VER + ReportCH_LENGTH_RELEASE_DATE;
             int remainder = defMmioLength % 4;
-            int numberOfMMIORegisters = defMmioLength - remainder;
+            int alignedLength = defMmioLength - remainder;
             byte[] bData = new byte[4];
             byte[] byRdBuf = new byte[defMmioLength];
 
             // Polls up to 20 times, 500 ms apart, about 10 s in all, until no byte of the OEM
             // version reads 0xFF. After the last try it goes on with whatever was read.
-            for (int i = 0; i < (20); i++)
+            for (int i = 0; i < 20; i++)
             {
-                // read numberOfMMIORegisters data
-                for (int index = 0; index < numberOfMMIORegisters; index += 4)
+                // read the aligned four-byte registers
+                for (int index = 0; index < alignedLength; index += 4)
                 {
                     if (GetMMIOReg(WIN_4, (ushort)(ReportCH_OFFSET_OEM_VER + index), ref bData) == false)
                         return false;
@@ -320,13 +320,13 @@ namespace renraZo.FunIsp
                 }
 
                 // read remainder data
-                for (int index = numberOfMMIORegisters; index < numberOfMMIORegisters + remainder; index += 4)
+                for (int index = alignedLength; index < alignedLength + remainder; index += 4)
                 {
                     if (GetMMIOReg(WIN_4, (ushort)(ReportCH_OFFSET_OEM_VER + index), ref bData) == false)
                         return false;
                     for (int rmd = 0; rmd < remainder; rmd++)
                     {
-                        byRdBuf[numberOfMMIORegisters + rmd] = bData[rmd];
+                        byRdBuf[alignedLength + rmd] = bData[rmd];
                     }
                 }
 
